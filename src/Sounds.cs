@@ -7,7 +7,7 @@ using UnityEngine.UI;
 public class Sounds : MonoBehaviour
 {
 
-    private Music music;
+    private Dont_kil_background_music music;
     public Button musicToggleButton;
     public Sprite sound_on_sprite;
     public Sprite sound_off_sprite;
