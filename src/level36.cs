@@ -636,8 +636,8 @@ public class level36 : MonoBehaviour
         yield return new WaitForSeconds(1f);
         d_active_img.enabled = false;
         active_play_panel.SetActive(true);
-        // Records level 36 as the current level before the first-clear check below.
-        DataManger.SaveCurrentLevel(36);
+        // Records level 37, the one after this level, before the first-clear check below.
+        DataManger.SaveCurrentLevel(37);
         // The five-coin reward is paid only if the level was not cleared before. The clear flag is
         // saved after this check, so the first clear still pays.
         if (DataManger.isThirtysixLevelClear())
