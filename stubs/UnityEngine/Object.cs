@@ -72,7 +72,8 @@ namespace UnityEngine
         {
             if (activeSelf == value) return;
             activeSelf = value;
-            if (!value) Host.StopCoroutines(this);
+            if (value) Awaken();
+            else Host.StopCoroutines(this);
         }
 
         public bool CompareTag(string other) { return tag == other; }
@@ -83,15 +84,30 @@ namespace UnityEngine
             return components.OfType<T>().FirstOrDefault();
         }
 
-        public T AddComponent<T>() where T : Component, new()
+        public T AddComponent<T>() where T : Component
         {
-            T component = new T();
+            return (T)AddComponent(typeof(T));
+        }
+
+        /// <summary>Adds a component; a script's Awake runs now, or when the object is first active.</summary>
+        public Component AddComponent(Type componentType)
+        {
+            Component component = (Component)Activator.CreateInstance(componentType);
             component.gameObject = this;
             component.name = name;
             if (component is Transform newTransform) transform = newTransform;
             else components.Add(component);
-            Host.Send(component, "Awake");
+            if (activeSelf) Awaken();
             return component;
+        }
+
+        void Awaken()
+        {
+            foreach (MonoBehaviour script in components.OfType<MonoBehaviour>().Where(s => !s.awoken).ToList())
+            {
+                script.awoken = true;
+                Host.Send(script, "Awake");
+            }
         }
 
         public static GameObject FindWithTag(string tag)
@@ -128,7 +144,7 @@ namespace UnityEngine
 
     public class MonoBehaviour : Behaviour
     {
-        internal bool started;
+        internal bool awoken, started;
 
         public Coroutine StartCoroutine(IEnumerator routine)
         {
