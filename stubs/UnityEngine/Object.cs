@@ -169,7 +169,8 @@ namespace UnityEngine
 
         internal void Step()
         {
-            try { done = !routine.MoveNext(); }
+            // A routine that deactivated its own object has been stopped, and stays stopped.
+            try { if (!routine.MoveNext()) done = true; }
             catch (Exception e) { done = true; Debug.LogException(e); }
             if (done) return;
             // A plain yield, or a wait of 0, resumes on the next frame.
