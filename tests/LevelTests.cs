@@ -38,4 +38,165 @@ public class LevelTests : GameTest
             Assert.Equal(coins, DataManger.GetCoins());
         }
     }
+
+    [Fact]
+    public void EveryLevelShowsTheWrongPanelForASecondOnAWrongAnswerThenClearsTheFields()
+    {
+        for (int n = 1; n <= 50; n++)
+        {
+            Load("level" + n);
+            string answer = Answers[n - 1], wrong = answer.Substring(1) + answer[0];
+            int coins = DataManger.GetCoins(), vibrations = Count("vibrate");
+            Type(wrong);
+            Assert.True(Shown("wrongAnswerPanelObj"), "level " + n);
+            Assert.Equal(vibrations + 1, Count("vibrate"));
+            Do("wait 1");
+            Assert.False(Shown("wrongAnswerPanelObj"), "level " + n);
+            Assert.Equal("", Text("input_1"));
+            Assert.Equal("", Text("input_" + answer.Length));
+            Assert.False(Shown("levelClearObj"));
+            Assert.Equal(coins, DataManger.GetCoins());
+            Assert.Equal(0, DataManger.GetCurrentLevel());
+        }
+    }
+
+    [Fact]
+    public void HintsAreChargedOnceAndRemembered()
+    {
+        for (int n = 2; n <= 50; n++)
+        {
+            DataManger.SaveCoins(100);
+            Load("level" + n);
+            Do("Hintbtn");
+            Assert.True(DataManger.GetCoins() == 60, "level " + n + " hint 1 costs 40");
+            Assert.True(Shown("hintSlide"), "level " + n);
+            Do("CurrentScreen", "Hintbtn");
+            Assert.True(DataManger.GetCoins() == 60, "level " + n + " hint 1 is not charged again");
+            Do("Hint2btn");
+            Assert.True(DataManger.GetCoins() == 0, "level " + n + " hint 2 costs 60");
+            Assert.False(Shown("hint2_btn"), "level " + n);
+        }
+    }
+
+    [Fact]
+    public void TooFewCoinsOpenTheCoinPanelAndChargeNothing()
+    {
+        foreach (string method in new[] { "Hintbtn", "Hint2btn", "BombPressed", "AddHintTextInputField" })
+            for (int n = 2; n <= 50; n++)
+            {
+                // Level 39's letter hint does nothing with too few coins; its coin panel opens only when every field is full.
+                if (n == 39 && method == "AddHintTextInputField") continue;
+                DataManger.SaveCoins(39);
+                Load("level" + n);
+                Do(method);
+                Assert.True(Shown("adCoinPanelObj"), "level " + n + " " + method);
+                Assert.Equal(39, DataManger.GetCoins());
+                Assert.Equal("", Text("input_1"));
+            }
+    }
+
+    [Fact]
+    public void BombsRemoveKeysForFortyCoinsAPressUntilNoneAreLeft()
+    {
+        for (int n = 2; n <= 50; n++)
+        {
+            DataManger.SaveCoins(1000);
+            Load("level" + n);
+            int removed = 0, coins = 1000;
+            while (!Shown("adCoinPanelObj"))
+            {
+                Do("BombPressed");
+                int hidden = Enumerable.Range(0, 10).Count(k => !Shown("btn" + k));
+                Assert.True(hidden > removed == (DataManger.GetCoins() == coins - 40), "level " + n);
+                Assert.True(hidden > removed || Shown("adCoinPanelObj"), "level " + n);
+                removed = hidden;
+                coins = DataManger.GetCoins();
+            }
+            Assert.True(removed > 0, "level " + n);
+        }
+    }
+
+    [Fact]
+    public void LetterHintsTypeTheAnswerForFortyCoinsEach()
+    {
+        for (int n = 2; n <= 50; n++)
+        {
+            DataManger.SaveCoins(1000);
+            Load("level" + n);
+            string answer = Answers[n - 1];
+            Do("set input_1 " + answer[0], "AddHintTextInputField");
+            Assert.Equal(answer.Substring(1, 1), Text("input_2"));
+            Assert.Equal(960, DataManger.GetCoins());
+            for (int i = 2; i < answer.Length; i++) Do("AddHintTextInputField");
+            Do("wait 4");
+            Assert.True(Shown("levelClearObj"), "level " + n);
+        }
+    }
+
+    [Fact]
+    public void KeysFillTheFieldsInOrderEraseRemovesTheLastAndKeysPastTheLastFieldAreIgnored()
+    {
+        Load("level1");
+        Do("EraseTextInputField");
+        Assert.Equal("", Text("input_1"));
+        Type("49");
+        Assert.Equal("4", Text("input_1"));
+        Assert.Equal("9", Text("input_2"));
+        Do("EraseTextInputField");
+        Assert.Equal("4", Text("input_1"));
+        Assert.Equal("", Text("input_2"));
+        Type("1234");
+        Do("ButtonFiveClick");
+        Assert.Equal("4123", Text("input_1") + Text("input_2") + Text("input_3") + Text("input_4"));
+    }
+
+    [Fact]
+    public void PopupsOpenAndCloseThroughTheirAnimationsAndAPressOutsideClosesThePanels()
+    {
+        Load("level1");
+        Do("on passPopUP_Obj", "PasswordPopUpAnimation", "press 20 -30");
+        Assert.Equal(new[] { "open_popup" }, Field<Animator>("passwordPad_animator").triggers);
+        Do("press 300 0");
+        Assert.Equal(new[] { "open_popup", "close_popup" }, Field<Animator>("passwordPad_animator").triggers);
+        Assert.True(Shown("passPopUP_Obj"));
+        Do("passwordCloseAnimationCompleted");
+        Assert.False(Shown("passPopUP_Obj"));
+
+        Do("on PausePanelObj", "OpenPausePanelAnimation", "move PausePanelObj 500 500", "press 0 0", "pauseCloseAnimationCompleted");
+        Assert.Equal(new[] { "open_pause", "close_pause" }, Field<Animator>("pausePad_animator").triggers);
+        Assert.False(Shown("PausePanelObj"));
+
+        Do("on hintPanelObj", "on adCoinPanelObj", "press 0 200");
+        Assert.False(Shown("hintPanelObj"));
+        Assert.False(Shown("adCoinPanelObj"));
+
+        Do("key Escape");
+        Assert.Equal("Home", Scene);
+    }
+
+    [Fact]
+    public void LevelButtonsGoHomeRetryToTheLevelsPageAndToTheNextLevel()
+    {
+        Load("level43");
+        Do("GotoLevelsScreen");
+        Assert.Equal("levelScreen5", Scene);
+        Load("level43");
+        Type("PEN");
+        Do("CurrentScreen");
+        Assert.Equal("level43", Scene);
+        Assert.Equal("", Text("input_1"));
+        Do("MoveToNextLevel");
+        Assert.Equal("level44", Scene);
+        Do("Home");
+        Assert.Equal("Home", Scene);
+    }
+
+    [Fact]
+    public void AButtonNamingASceneThatIsNotBuiltLeavesTheSceneAsItIs()
+    {
+        Load("level50");
+        Do("MoveToNextLevel");
+        Assert.Equal("level50", Scene);
+        Assert.Contains(Host.Events, e => e.StartsWith("error: Scene 'level51'"));
+    }
 }
