@@ -43,6 +43,11 @@ public abstract class GameTest : IDisposable
         return (T)Player.Field(name);
     }
 
+    protected static GameObject Named(string name)
+    {
+        return Host.Objects.Single(go => go.name == name);
+    }
+
     protected static bool Shown(string name)
     {
         UnityEngine.Object o = Player.Field(name);

@@ -7,11 +7,6 @@ using Xunit;
 
 public class HomeTests : GameTest
 {
-    static GameObject Named(string name)
-    {
-        return Host.Objects.Single(go => go.name == name);
-    }
-
     static string Icon(string button)
     {
         return Field<Button>(button).GetComponent<Image>().sprite.name;

@@ -5,11 +5,6 @@ using Xunit;
 
 public class SceneTests : GameTest
 {
-    static GameObject Named(string name)
-    {
-        return Host.Objects.Single(go => go.name == name);
-    }
-
     [Fact]
     public void ClearedLevelsShowTheirMarkUnlockTheNextAndPageButtonsLoadTheirScenes()
     {
