@@ -47,10 +47,8 @@ public static class Player
         Add(scriptName);
         if (sceneName != "Home") return;
         GameObject music = new GameObject("Dont_kil_background_music");
-        music.SetActive(false);
         music.AddComponent<AudioSource>();
         music.AddComponent<Dont_kil_background_music>();
-        music.SetActive(true);
         new GameObject("Setting") { tag = "Setting" }.AddComponent<RectTransform>();
     }
 
