@@ -154,8 +154,8 @@ public static class Player
         {
             Host.Log("error: " + (e is TargetInvocationException ? e.InnerException : e).Message);
         }
-        // A press holds the mouse for one frame; the frame after it sees the release.
         int loads = SceneLoads();
+        // A press holds the mouse for one frame; the frame after it sees the release.
         Host.SetInput(mouse, press, press, releaseNextFrame, keys);
         releaseNextFrame = false;
         for (int i = 0; i < frames && !Host.QuitRequested; i++)

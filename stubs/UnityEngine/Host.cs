@@ -58,11 +58,11 @@ namespace UnityEngine
             Time.deltaTime = deltaTime;
             Time.time = (float)frameTime;
             foreach (MonoBehaviour script in Live().Where(s => !s.started).ToList())
-            {
-                script.started = true;
-                if (Running(script)) Send(script, "Start");
-                else script.started = false;
-            }
+                if (Running(script))
+                {
+                    script.started = true;
+                    Send(script, "Start");
+                }
             foreach (MonoBehaviour script in Live().Where(s => s.started).ToList())
                 if (Running(script)) Send(script, "Update");
             foreach (Coroutine c in coroutines.ToList())

@@ -3,7 +3,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 
 namespace UnityEngine
 {
@@ -27,8 +26,9 @@ namespace UnityEngine
 
         public static void Destroy(Object obj)
         {
-            GameObject go = obj as GameObject ?? (obj as Component)?.gameObject;
-            if (go == null || go.destroyed) return;
+            GameObject go = OwnerOf(obj);
+            // A destroyed object already compares equal to null.
+            if (go == null) return;
             go.destroyed = true;
             foreach (Component c in go.components) c.destroyed = true;
             Host.StopCoroutines(go);
@@ -37,8 +37,13 @@ namespace UnityEngine
 
         public static void DontDestroyOnLoad(Object target)
         {
-            GameObject go = target as GameObject ?? (target as Component)?.gameObject;
+            GameObject go = OwnerOf(target);
             if (go != null) go.kept = true;
+        }
+
+        static GameObject OwnerOf(Object obj)
+        {
+            return obj as GameObject ?? (obj as Component)?.gameObject;
         }
 
         public static T FindObjectOfType<T>() where T : Object
