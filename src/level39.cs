@@ -544,6 +544,7 @@ public class level39: MonoBehaviour
                 DataManger.SaveCoins(DataManger.GetCoins() - 40);
 
             }
+        }
 
             else
             {
@@ -551,7 +552,6 @@ public class level39: MonoBehaviour
                 passPopUP_Obj.gameObject.SetActive(false);
                 coin_text.text = DataManger.GetCoins().ToString();
             }
-        }
     }
     public void ClearFields()
     {

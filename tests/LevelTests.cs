@@ -84,8 +84,6 @@ public class LevelTests : GameTest
         foreach (string method in new[] { "Hintbtn", "Hint2btn", "BombPressed", "AddHintTextInputField" })
             for (int n = 2; n <= 50; n++)
             {
-                // Level 39's letter hint does nothing with too few coins; its coin panel opens only when every field is full.
-                if (n == 39 && method == "AddHintTextInputField") continue;
                 DataManger.SaveCoins(39);
                 Load("level" + n);
                 Do(method);
