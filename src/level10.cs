@@ -434,17 +434,17 @@ public class level10 : MonoBehaviour
     }
 
     /// <summary>
-    /// Hint 1 costs 40 coins and is charged once. After purchase, pressing again hides hintSlide
-    /// instead. When hint 2 is also saved as bought, its slide and button are hidden too.
+    /// Hint 1 costs 40 coins and is charged once. After purchase, pressing again shows hintSlide
+    /// instead. When hint 2 is also saved as bought, its slide is shown and its button hidden.
     /// </summary>
     public void Hintbtn()
     {
         if (DataManger.isTenLevelHint1Acquire())
         {
-            this.hintSlide.gameObject.SetActive(false);
+            this.hintSlide.gameObject.SetActive(true);
             if (DataManger.isTenLevelHint2Acquire())
             {
-                this.hint2Slide.gameObject.SetActive(false);
+                this.hint2Slide.gameObject.SetActive(true);
               
                 this.hint2_btn.gameObject.SetActive(false);
             }
@@ -479,9 +479,14 @@ public class level10 : MonoBehaviour
     public void Hint2btn()
     {
 
-        // Hint 2 costs 60 coins. This method has no bought check. Repeat buys are blocked by
-        // hiding hint2_btn after purchase, and Hintbtn hides it again when both hints are saved.
-        if (DataManger.GetCoins() >= 60)
+        // Hint 2 costs 60 coins once: a saved hint 2 opens its slide again for nothing. hint2_btn is
+        // hidden after purchase, and Hintbtn hides it again when both hints are saved.
+        if (DataManger.isTenLevelHint2Acquire())
+        {
+            slidehint2_animator.SetTrigger("openSlide");
+            hint2_btn.gameObject.SetActive(false);
+        }
+        else if (DataManger.GetCoins() >= 60)
         {
             slidehint2_animator.SetTrigger("openSlide");
 

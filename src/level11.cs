@@ -397,16 +397,16 @@ public class level11 : MonoBehaviour
 
     /// <summary>
     /// The first hint is paid for only once, through the stored Eleven flag. On later presses the
-    /// slides are hidden again instead of being charged.
+    /// slides are shown again instead of being charged.
     /// </summary>
     public void Hintbtn()
     {
         if (DataManger.isElevenLevelHint1Acquire())
         {
-            hintSlide.gameObject.SetActive(false);
+            hintSlide.gameObject.SetActive(true);
             if (DataManger.isElevenLevelHint2Acquire())
             {
-                hint2Slide.gameObject.SetActive(false);
+                hint2Slide.gameObject.SetActive(true);
                 hint2_btn.gameObject.SetActive(false);
             }
             else
@@ -439,7 +439,12 @@ public class level11 : MonoBehaviour
     /// </summary>
     public void Hint2btn()
     {
-        if (DataManger.GetCoins() >= 60)
+        if (DataManger.isElevenLevelHint2Acquire())
+        {
+            slidehint2_animator.SetTrigger("openSlide");
+            hint2_btn.gameObject.SetActive(false);
+        }
+        else if (DataManger.GetCoins() >= 60)
         {
             slidehint2_animator.SetTrigger("openSlide");
             DataManger.SaveCoins(DataManger.GetCoins() - 60);

@@ -432,10 +432,10 @@ public class level13 : MonoBehaviour
     {
         if (DataManger.isThirteenLevelHint1Acquire() == true)
         {
-            hintSlide.gameObject.SetActive(false);
+            hintSlide.gameObject.SetActive(true);
             if (DataManger.isThirteenLevelHint2Acquire() == true)
             {
-                hint2Slide.gameObject.SetActive(false);
+                hint2Slide.gameObject.SetActive(true);
                 hint2_btn.gameObject.SetActive(false);
             }
 
@@ -463,7 +463,12 @@ public class level13 : MonoBehaviour
     /// </summary>
     public void Hint2btn()
     {
-        if (DataManger.GetCoins() >= 60)
+        if (DataManger.isThirteenLevelHint2Acquire())
+        {
+            slidehint2_animator.SetTrigger("openSlide");
+            hint2_btn.gameObject.SetActive(false);
+        }
+        else if (DataManger.GetCoins() >= 60)
         {
             slidehint2_animator.SetTrigger("openSlide");
 

@@ -433,10 +433,10 @@ public class level14 : MonoBehaviour
         // nothing.
         if (DataManger.isFourteenLevelHint1Acquire())
         {
-            hintSlide.gameObject.SetActive(false);
+            hintSlide.gameObject.SetActive(true);
             if (DataManger.isFourteenLevelHint2Acquire())
             {
-                hint2Slide.gameObject.SetActive(false);
+                hint2Slide.gameObject.SetActive(true);
                 hint2_btn.gameObject.SetActive(false);
             }
             else {
@@ -462,9 +462,14 @@ public class level14 : MonoBehaviour
 
     public void Hint2btn()
     {
-        // The second hint costs 60 and has no stored-state check here. Hiding its button after
-        // purchase is what keeps it from being bought again in this scene.
-        if (DataManger.GetCoins() >= 60)
+        // The second hint costs 60 once: with its state stored, it opens its slide again for
+        // nothing. Its button is hidden after purchase.
+        if (DataManger.isFourteenLevelHint2Acquire())
+        {
+            slidehint2_animator.SetTrigger("openSlide");
+            hint2_btn.gameObject.SetActive(false);
+        }
+        else if (DataManger.GetCoins() >= 60)
         {
             slidehint2_animator.SetTrigger("openSlide");
             DataManger.SaveCoins(DataManger.GetCoins() - 60);

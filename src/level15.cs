@@ -429,10 +429,10 @@ public class level15 : MonoBehaviour
         // The first hint is paid for once at 40 coins. The stored state makes later calls free.
         if (DataManger.isFifteenLevelHint1Acquire())
         {
-            hintSlide.gameObject.SetActive(false);
+            hintSlide.gameObject.SetActive(true);
             if (DataManger.isFifteenLevelHint2Acquire())
             {
-                hint2Slide.gameObject.SetActive(false);
+                hint2Slide.gameObject.SetActive(true);
                 hint2_btn.gameObject.SetActive(false);
             }
             else
@@ -459,9 +459,14 @@ public class level15 : MonoBehaviour
 
     public void Hint2btn()
     {
-        // The second hint costs 60, and no stored state is checked here. Its button is hidden
-        // after buying, which stops a second purchase in this scene.
-        if (DataManger.GetCoins() >= 60)
+        // The second hint costs 60 once: with its state stored, it opens its slide again for
+        // nothing. Its button is hidden after buying.
+        if (DataManger.isFifteenLevelHint2Acquire())
+        {
+            slidehint2_animator.SetTrigger("openSlide");
+            hint2_btn.gameObject.SetActive(false);
+        }
+        else if (DataManger.GetCoins() >= 60)
         {
             slidehint2_animator.SetTrigger("openSlide");
             DataManger.SaveCoins(DataManger.GetCoins() - 60);

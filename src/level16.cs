@@ -371,10 +371,10 @@ public class level16 : MonoBehaviour
          // saveSixteenLevelHint1State.
          if(DataManger.isSixteenLevelHint1Acquire())
         {
-            hintSlide.gameObject.SetActive(false);
+            hintSlide.gameObject.SetActive(true);
             if (DataManger.isSixteenLevelHint2Acquire())
             {
-                hint2Slide.gameObject.SetActive(false);
+                hint2Slide.gameObject.SetActive(true);
                 hint2_btn.gameObject.SetActive(false);
             }
         }
@@ -398,7 +398,12 @@ public class level16 : MonoBehaviour
 
     public void Hint2btn()
     {
-        if (DataManger.GetCoins() >= 60)
+        if (DataManger.isSixteenLevelHint2Acquire())
+        {
+            slidehint2_animator.SetTrigger("openSlide");
+            hint2_btn.gameObject.SetActive(false);
+        }
+        else if (DataManger.GetCoins() >= 60)
         {
             slidehint2_animator.SetTrigger("openSlide");
             DataManger.SaveCoins(DataManger.GetCoins() - 60);    //remove coins

@@ -471,11 +471,11 @@ public class level17 : MonoBehaviour
         // nothing.
         if (DataManger.isSeventeenLevelHint1Acquire())
         {
-            hintSlide.gameObject.SetActive(false);
+            hintSlide.gameObject.SetActive(true);
 
             if(DataManger.isSeventeenLevelHint2Acquire())
             {
-                hint2Slide.gameObject.SetActive(false);
+                hint2Slide.gameObject.SetActive(true);
                 hint2_btn.gameObject.SetActive(false);
             }
             else
@@ -505,7 +505,12 @@ public class level17 : MonoBehaviour
     /// </summary>
     public void Hint2btn()
     {
-        if (DataManger.GetCoins() >= 60)
+        if (DataManger.isSeventeenLevelHint2Acquire())
+        {
+            slidehint2_animator.SetTrigger("openSlide");
+            hint2_btn.gameObject.SetActive(false);
+        }
+        else if (DataManger.GetCoins() >= 60)
         {
             slidehint2_animator.SetTrigger("openSlide");
             DataManger.SaveCoins(DataManger.GetCoins() - 60);

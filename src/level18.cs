@@ -525,11 +525,11 @@ public class level18 : MonoBehaviour
         // even after leaving the scene.
         if (DataManger.isEightteenLevelHint1Acquire())
         {
-            hintSlide.gameObject.SetActive(false);
+            hintSlide.gameObject.SetActive(true);
 
             if (DataManger.isEightteenLevelHint2Acquire())
             {
-                hint2Slide.gameObject.SetActive(false);
+                hint2Slide.gameObject.SetActive(true);
                 hint2_btn.gameObject.SetActive(false);
             }
 
@@ -556,9 +556,14 @@ public class level18 : MonoBehaviour
     public void Hint2btn()
     {
 
-        // Hint 2 costs 60 coins. This method does not check its saved state. Hiding its button
-        // after purchase, and in Hintbtn once acquired, is what prevents a second charge.
-        if (DataManger.GetCoins() >= 60)
+        // Hint 2 costs 60 coins once: with its saved state it opens its slide again for nothing.
+        // Its button is hidden after purchase, and in Hintbtn once acquired.
+        if (DataManger.isEightteenLevelHint2Acquire())
+        {
+            slidehint2_animator.SetTrigger("openSlide");
+            hint2_btn.gameObject.SetActive(false);
+        }
+        else if (DataManger.GetCoins() >= 60)
         {
             slidehint2_animator.SetTrigger("openSlide");
             DataManger.SaveCoins(DataManger.GetCoins() - 60);

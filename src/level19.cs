@@ -499,11 +499,11 @@ public class level19 : MonoBehaviour
         // owned as well, its button is hidden too.
         if (DataManger.isNineteenLevelHint1Acquire())
         {
-            hintSlide.gameObject.SetActive(false);
+            hintSlide.gameObject.SetActive(true);
 
             if (DataManger.isNineteenLevelHint2Acquire())
             {
-                hint2Slide.gameObject.SetActive(false);
+                hint2Slide.gameObject.SetActive(true);
                 hint2_btn.gameObject.SetActive(false);
             }
 
@@ -534,7 +534,12 @@ public class level19 : MonoBehaviour
     {
         // Costs 60 coins. The button is hidden after the purchase so it cannot be bought twice
         // from this panel.
-        if (DataManger.GetCoins() >= 60)
+        if (DataManger.isNineteenLevelHint2Acquire())
+        {
+            slidehint2_animator.SetTrigger("openSlide");
+            hint2_btn.gameObject.SetActive(false);
+        }
+        else if (DataManger.GetCoins() >= 60)
         {
             slidehint2_animator.SetTrigger("openSlide");
             DataManger.SaveCoins(DataManger.GetCoins() - 60);

@@ -511,8 +511,8 @@ public class level2 : MonoBehaviour
 
     /// <summary>
     /// The first purchase costs 40 coins and records hint 1 as owned. Once it is owned, later
-    /// presses are free and hide the slide, and also hide hint 2's slide and button if hint 2 is
-    /// owned.
+    /// presses are free and show the slide again, and also hint 2's slide, with its button hidden,
+    /// if hint 2 is owned.
     /// </summary>
     public void Hintbtn()
     {
@@ -522,11 +522,11 @@ public class level2 : MonoBehaviour
 
     if(DataManger.isSecondLevelHint1Acquire())
     {
-      hintSlide.gameObject.SetActive(false);
+      hintSlide.gameObject.SetActive(true);
       
       if(DataManger.isSecondLevelHint2Acquire())
         {
-        hint2Slide.gameObject.SetActive(false);   
+        hint2Slide.gameObject.SetActive(true);   
         hint2_btn.gameObject.SetActive(false);
 
         }
@@ -558,12 +558,17 @@ public class level2 : MonoBehaviour
     } 
 
     /// <summary>
-    /// Every successful press charges 60 coins. The button is hidden after purchase so it cannot be
-    /// bought twice from here.
+    /// The first successful press charges 60 coins; an owned hint 2 opens its slide again for
+    /// nothing. The button is hidden after purchase.
     /// </summary>
     public void Hint2btn()
     {
-       if(DataManger.GetCoins() >= 60)
+       if(DataManger.isSecondLevelHint2Acquire())
+       {
+           slidehint2_animator.SetTrigger("openSlide");
+           hint2_btn.gameObject.SetActive(false);
+       }
+       else if(DataManger.GetCoins() >= 60)
        {
 
        slidehint2_animator.SetTrigger("openSlide");

@@ -488,15 +488,15 @@ public class level20 : MonoBehaviour
     public void Hintbtn()
     {
 
-        // Hint 1 is paid for once and remembered. After that, the button only hides the slide, and
-        // also hides hint 2 when hint 2 is owned too.
+        // Hint 1 is paid for once and remembered. After that, the button only shows the slide, and
+        // also shows hint 2 when hint 2 is owned too.
         if (DataManger.isTwentyLevelHint1Acquire())
         {
-            hintSlide.gameObject.SetActive(false);
+            hintSlide.gameObject.SetActive(true);
 
             if (DataManger.isTwentyLevelHint2Acquire())
             {
-                hint2Slide.gameObject.SetActive(false);
+                hint2Slide.gameObject.SetActive(true);
                 hint2_btn.gameObject.SetActive(false);
             }
 
@@ -531,7 +531,12 @@ public class level20 : MonoBehaviour
     {
         // Costs 60 coins. The button is hidden after purchase so it cannot be bought twice in this
         // session.
-        if (DataManger.GetCoins() >= 60)
+        if (DataManger.isTwentyLevelHint2Acquire())
+        {
+            slidehint2_animator.SetTrigger("openSlide");
+            hint2_btn.gameObject.SetActive(false);
+        }
+        else if (DataManger.GetCoins() >= 60)
         {
             slidehint2_animator.SetTrigger("openSlide");
             DataManger.SaveCoins(DataManger.GetCoins() - 60); // saves the total coin and also animate the hint panel.

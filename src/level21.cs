@@ -429,10 +429,10 @@ public class level21 : MonoBehaviour
         // Cost of Hint 1 is 40
         if (DataManger.isTwentyoneLevelHint1Acquire())
         {
-            hintSlide.gameObject.SetActive(false);
+            hintSlide.gameObject.SetActive(true);
             if (DataManger.isTwentyoneLevelHint2Acquire())
             {
-                hint2Slide.gameObject.SetActive(false);
+                hint2Slide.gameObject.SetActive(true);
                 hint2_btn.gameObject.SetActive(false);
             }
         }
@@ -453,14 +453,19 @@ public class level21 : MonoBehaviour
         }
     }
     /// <summary>
-    /// Hint 2 costs 60 and checks no saved flag; hiding its button after the purchase is what stops
-    /// a second charge on this screen.
+    /// Hint 2 costs 60 once: with its saved flag it opens its slide again for nothing. Its button
+    /// is hidden after the purchase.
     /// </summary>
     public void Hint2btn()
     {
         // Cost of Hint 2 is 60
 
-        if (DataManger.GetCoins() >= 60)
+        if (DataManger.isTwentyoneLevelHint2Acquire())
+        {
+            slidehint2_animator.SetTrigger("openSlide");
+            hint2_btn.gameObject.SetActive(false);
+        }
+        else if (DataManger.GetCoins() >= 60)
         {
             slidehint2_animator.SetTrigger("openSlide");
             DataManger.SaveCoins(DataManger.GetCoins() - 60);

@@ -521,12 +521,12 @@ public class level22 : MonoBehaviour
     { 
            if(DataManger.isTwentytwoLevelHint1Acquire()) 
            {
-                hintSlide.gameObject.SetActive(false);
+                hintSlide.gameObject.SetActive(true);
 
                 // Once hint 2 is also bought, its button is hidden so it cannot be bought again.
                 if(DataManger.isTwentytwoLevelHint2Acquire())
                 {
-                     hint2Slide.gameObject.SetActive(false);
+                     hint2Slide.gameObject.SetActive(true);
 
                     hint2_btn.gameObject.SetActive(false);
                 }else
@@ -554,11 +554,17 @@ public class level22 : MonoBehaviour
     }
 
     /// <summary>
-    /// Costs 60 coins. Hiding the button afterwards is what stops a second purchase in this scene.
+    /// Costs 60 coins once; a bought hint 2 opens its slide again for nothing. The button is hidden
+    /// afterwards.
     /// </summary>
     public void Hint2btn()
     {
-        if(DataManger.GetCoins() >= 60)
+        if(DataManger.isTwentytwoLevelHint2Acquire())
+        {
+            slidehint2_animator.SetTrigger("openSlide");
+            hint2_btn.gameObject.SetActive(false);
+        }
+        else if(DataManger.GetCoins() >= 60)
         {
              slidehint2_animator.SetTrigger("openSlide");
 

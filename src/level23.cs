@@ -465,10 +465,10 @@ public class level23 : MonoBehaviour
     {
         if (DataManger.isTwentythreeLevelHint1Acquire())
         {
-            hintSlide.gameObject.SetActive(false);
+            hintSlide.gameObject.SetActive(true);
             if (DataManger.isTwentythreeLevelHint2Acquire() )
             {
-                hint2Slide.gameObject.SetActive(false);
+                hint2Slide.gameObject.SetActive(true);
                 hint2_btn.gameObject.SetActive(false);
             }
             else
@@ -494,7 +494,12 @@ public class level23 : MonoBehaviour
     /// </summary>
     public void Hint2btn()
     {
-        if (DataManger.GetCoins() >= 60)
+        if (DataManger.isTwentythreeLevelHint2Acquire())
+        {
+            slidehint2_animator.SetTrigger("openSlide");
+            hint2_btn.gameObject.SetActive(false);
+        }
+        else if (DataManger.GetCoins() >= 60)
         {
             slidehint2_animator.SetTrigger("openSlide");
             DataManger.SaveCoins(DataManger.GetCoins() - 60);

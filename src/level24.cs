@@ -463,10 +463,10 @@ public class level24 : MonoBehaviour
         // that hint is owned.
         if (DataManger.isTwentyfourLevelHint1Acquire())
         {
-            hintSlide.gameObject.SetActive(false);
+            hintSlide.gameObject.SetActive(true);
             if (DataManger.isTwentyfourLevelHint2Acquire())
             {
-                hint2Slide.gameObject.SetActive(false);
+                hint2Slide.gameObject.SetActive(true);
                 hint2_btn.gameObject.SetActive(false);
             }
             else
@@ -495,9 +495,14 @@ public class level24 : MonoBehaviour
 
     public void Hint2btn()
     {
-        // Costs 60 coins. The button is hidden after purchase, since this method does not check
-        // whether the hint is already owned.
-        if (DataManger.GetCoins() >= 60)
+        // Costs 60 coins once; an owned hint opens its slide again for nothing. The button is hidden
+        // after purchase.
+        if (DataManger.isTwentyfourLevelHint2Acquire())
+        {
+            slidehint2_animator.SetTrigger("openSlide");
+            hint2_btn.gameObject.SetActive(false);
+        }
+        else if (DataManger.GetCoins() >= 60)
         {
             slidehint2_animator.SetTrigger("openSlide");
             DataManger.SaveCoins(DataManger.GetCoins() - 60);

@@ -399,9 +399,9 @@ public class level25 : MonoBehaviour {
         // Hint 1 is charged only once. After its state is saved, later presses take the first
         // branch and never deduct again.
         if(DataManger.isTwentyfiveLevelHint1Acquire()==true){
-          hintSlide.gameObject.SetActive(false);
+          hintSlide.gameObject.SetActive(true);
            if(DataManger.isTwentyfiveLevelHint2Acquire()==true){
-            hint2Slide.gameObject.SetActive(false);
+            hint2Slide.gameObject.SetActive(true);
             hint2_btn.gameObject.SetActive(false);
            }else{
            }
@@ -417,9 +417,12 @@ public class level25 : MonoBehaviour {
     }
     public void Hint2btn()
     {
-        // Hint 2 costs 60. Its button is hidden after purchase, so it is charged once per visit.
-        // The check here does not read the saved hint-2 state.
-        if(DataManger.GetCoins()>=60){
+        // Hint 2 costs 60, charged once: with the saved hint-2 state it opens its slide again for
+        // nothing. Its button is hidden after purchase.
+        if(DataManger.isTwentyfiveLevelHint2Acquire()){
+            slidehint2_animator.SetTrigger("openSlide");
+            hint2_btn.gameObject.SetActive(false);
+        }else if(DataManger.GetCoins()>=60){
           slidehint2_animator.SetTrigger("openSlide");
           DataManger.SaveCoins(DataManger.GetCoins() - 60);
           coin_text.text=DataManger.GetCoins().ToString();

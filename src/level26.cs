@@ -473,14 +473,14 @@ public class level26 : MonoBehaviour
     public void Hintbtn()
     {
         // The first press buys hint 1 for 40 coins and stores its state. Once it is stored,
-        // presses hide the slide instead, and also hide hint 2 if that was bought.
+        // presses show the slide instead, and also show hint 2 if that was bought.
         if (DataManger.isTwentysixLevelHint1Acquire())
         {
-            hintSlide.gameObject.SetActive(false);
+            hintSlide.gameObject.SetActive(true);
 
             if (DataManger.isTwentysixLevelHint2Acquire())
             {
-                hint2Slide.gameObject.SetActive(false);
+                hint2Slide.gameObject.SetActive(true);
                 hint2_btn.gameObject.SetActive(false);
             }
             else
@@ -507,7 +507,12 @@ public class level26 : MonoBehaviour
     /// </summary>
     public void Hint2btn()
     {
-        if (DataManger.GetCoins() >= 60)
+        if (DataManger.isTwentysixLevelHint2Acquire())
+        {
+            slidehint2_animator.SetTrigger("openSlide");
+            hint2_btn.gameObject.SetActive(false);
+        }
+        else if (DataManger.GetCoins() >= 60)
         {
             slidehint2_animator.SetTrigger("openSlide");
             DataManger.SaveCoins(DataManger.GetCoins() - 60);

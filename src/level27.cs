@@ -391,13 +391,13 @@ public class level27 : MonoBehaviour
 
     public void Hintbtn()
     {
-        // After the first hint is bought, pressing again hides the slide and charges nothing. If
-        // the second hint is also bought, its slide and button are hidden as well.
+        // After the first hint is bought, pressing again shows the slide and charges nothing. If
+        // the second hint is also bought, its slide is shown as well and its button hidden.
         if(DataManger.isTwentysevenLevelHint1Acquire()){
-                    hintSlide.gameObject.SetActive(false);
+                    hintSlide.gameObject.SetActive(true);
 
             if(DataManger.isTwentysevenLevelHint2Acquire()){
-                hint2Slide.gameObject.SetActive(false);
+                hint2Slide.gameObject.SetActive(true);
                 hint2_btn.gameObject.SetActive(false);
             }
             else{
@@ -422,9 +422,14 @@ public class level27 : MonoBehaviour
 
     public void Hint2btn()
     {
-          // This costs 60 coins on every press that reaches it. Hiding the button afterwards is
-          // what keeps it from being bought twice.
-          if(DataManger.GetCoins()>= 60)
+          // This costs 60 coins once; a bought hint 2 opens its slide again for nothing. The button
+          // is hidden afterwards.
+          if(DataManger.isTwentysevenLevelHint2Acquire())
+          {
+              slidehint2_animator.SetTrigger("openSlide");
+              hint2_btn.gameObject.SetActive(false);
+          }
+          else if(DataManger.GetCoins()>= 60)
        {
            slidehint2_animator.SetTrigger("openSlide");
             DataManger.SaveCoins(DataManger.GetCoins() - 60);

@@ -434,11 +434,11 @@ public class level28 : MonoBehaviour
     {
         if (DataManger.isTwentyeightLevelHint1Acquire())
         {
-            hintSlide.gameObject.SetActive(false);
+            hintSlide.gameObject.SetActive(true);
 
             if (DataManger.isTwentyeightLevelHint2Acquire())
             {
-                hint2Slide.gameObject.SetActive(false);
+                hint2Slide.gameObject.SetActive(true);
                 hint2_btn.gameObject.SetActive(false);
             }
             else
@@ -465,12 +465,17 @@ public class level28 : MonoBehaviour
     }
 
     /// <summary>
-    /// Costs 60 coins. This handler does not read the stored hint 2 flag; hiding its button is what
-    /// prevents buying twice from it.
+    /// Costs 60 coins once: with the stored hint 2 flag it opens its slide again for nothing. Its
+    /// button is hidden after buying.
     /// </summary>
     public void Hint2btn()
     {
-        if (DataManger.GetCoins() >= 60)
+        if (DataManger.isTwentyeightLevelHint2Acquire())
+        {
+            slidehint2_animator.SetTrigger("openSlide");
+            hint2_btn.gameObject.SetActive(false);
+        }
+        else if (DataManger.GetCoins() >= 60)
         {
             slidehint2_animator.SetTrigger("openSlide");
             DataManger.SaveCoins(DataManger.GetCoins() - 60);

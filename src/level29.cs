@@ -543,15 +543,15 @@ public class level29 : MonoBehaviour
     //Hint
     public void Hintbtn()
     {
-        // If hint 1 is already owned, no coins are charged and its slide is hidden. Hint 2's slide
-        // and button are also hidden when hint 2 is owned. Otherwise hint 1 costs 40 and its owned
+        // If hint 1 is already owned, no coins are charged and its slide is shown. Hint 2's slide is
+        // also shown, and its button hidden, when hint 2 is owned. Otherwise hint 1 costs 40 and its owned
         // state is saved.
         if (DataManger.isTwentynineLevelHint1Acquire())
         {
-            hintSlide.gameObject.SetActive(false);
+            hintSlide.gameObject.SetActive(true);
             if (DataManger.isTwentynineLevelHint2Acquire())
             {
-                hint2Slide.gameObject.SetActive(false);
+                hint2Slide.gameObject.SetActive(true);
                 hint2_btn.gameObject.SetActive(false);
             }
 
@@ -578,9 +578,14 @@ public class level29 : MonoBehaviour
 
     public void Hint2btn()
     {
-        // Hint 2 costs 60. There is no owned check here; hiding the button after purchase is what
-        // prevents a second charge in this scene.
-        if (DataManger.GetCoins() >= 60)
+        // Hint 2 costs 60 once; an owned hint 2 opens its slide again for nothing. The button is
+        // hidden after purchase.
+        if (DataManger.isTwentynineLevelHint2Acquire())
+        {
+            slidehint2_animator.SetTrigger("openSlide");
+            hint2_btn.gameObject.SetActive(false);
+        }
+        else if (DataManger.GetCoins() >= 60)
         {
             slidehint2_animator.SetTrigger("openSlide");
             DataManger.SaveCoins(DataManger.GetCoins() - 60);

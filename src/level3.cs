@@ -537,14 +537,14 @@ public class level3 : MonoBehaviour
     //Hint
     public void Hintbtn()
     {
-        // An owned hint 1 costs nothing again and its slide is hidden; an owned hint 2 also hides
-        // its slide and button. Otherwise 40 coins buy hint 1 and its state is saved.
+        // An owned hint 1 costs nothing again and its slide is shown; an owned hint 2 also shows
+        // its slide and hides its button. Otherwise 40 coins buy hint 1 and its state is saved.
         if (DataManger.isThirdLevelHint1Acquire())
         {
-            hintSlide.gameObject.SetActive(false);
+            hintSlide.gameObject.SetActive(true);
             if (DataManger.isThirdLevelHint2Acquire())
             {
-                hint2Slide.gameObject.SetActive(false);
+                hint2Slide.gameObject.SetActive(true);
                 hint2_btn.gameObject.SetActive(false);
             }
 
@@ -571,9 +571,14 @@ public class level3 : MonoBehaviour
 
     public void Hint2btn()
     {
-        // Costs 60 coins. No owned check runs here, so the button is hidden after purchase to stop
-        // a repeat charge in this scene.
-        if (DataManger.GetCoins() >= 60)
+        // Costs 60 coins once: an owned hint 2 opens its slide again for nothing, and the button is
+        // hidden after purchase.
+        if (DataManger.isThirdLevelHint2Acquire())
+        {
+            slidehint2_animator.SetTrigger("openSlide");
+            hint2_btn.gameObject.SetActive(false);
+        }
+        else if (DataManger.GetCoins() >= 60)
         {
             slidehint2_animator.SetTrigger("openSlide");
             DataManger.SaveCoins(DataManger.GetCoins() - 60);

@@ -548,10 +548,10 @@ public class level31 : MonoBehaviour
     {
         if(DataManger.isThirtyoneLevelHint1Acquire())
         {
-            hintSlide.gameObject.SetActive(false);
+            hintSlide.gameObject.SetActive(true);
             if(DataManger.isThirtyoneLevelHint2Acquire())
             {
-                hint2Slide.gameObject.SetActive(false);
+                hint2Slide.gameObject.SetActive(true);
                 hint2_btn.gameObject.SetActive(false);
             }
             else
@@ -584,7 +584,12 @@ public class level31 : MonoBehaviour
     {
         // Costs 60 coins. The button is hidden after purchase, so it cannot be bought twice in
         // this scene.
-        if(DataManger.GetCoins() >= 60)
+        if(DataManger.isThirtyoneLevelHint2Acquire())
+        {
+            slidehint2_animator.SetTrigger("openSlide");
+            hint2_btn.gameObject.SetActive(false);
+        }
+        else if(DataManger.GetCoins() >= 60)
         {
             slidehint2_animator.SetTrigger("openSlide");
             DataManger.SaveCoins(DataManger.GetCoins() - 60);

@@ -443,14 +443,14 @@ public class level32 : MonoBehaviour
 
     public void Hintbtn()
     {
-        // Once hint 1 is bought, its slide is hidden here rather than shown again. If hint 2 is
-        // also bought, its slide and button are hidden too, so neither can be bought twice.
+        // Once hint 1 is bought, its slide is shown again here. If hint 2 is also bought, its slide
+        // is shown too and its button hidden, so neither can be bought twice.
         if (DataManger.isThirtytwoLevelHint1Acquire())
         {
-            hintSlide.gameObject.SetActive(false);
+            hintSlide.gameObject.SetActive(true);
             if (DataManger.isThirtytwoLevelHint2Acquire())
             {
-                hint2Slide.gameObject.SetActive(false);
+                hint2Slide.gameObject.SetActive(true);
                 hint2_btn.gameObject.SetActive(false);
             }
             else
@@ -487,7 +487,12 @@ public class level32 : MonoBehaviour
     {
 
         //// deduct coins
-        if (DataManger.GetCoins() >= 60)
+        if (DataManger.isThirtytwoLevelHint2Acquire())
+        {
+            slidehint2_animator.SetTrigger("openSlide");
+            hint2_btn.gameObject.SetActive(false);
+        }
+        else if (DataManger.GetCoins() >= 60)
         {
             slidehint2_animator.SetTrigger("openSlide");
 

@@ -442,13 +442,13 @@ public class level33 : MonoBehaviour
     //for hint
     public void Hintbtn()
     {
-        // A hint bought earlier is not charged again. Its slide is hidden, and once hint 2 is also
-        // owned its button is hidden too.
+        // A hint bought earlier is not charged again. Its slide is shown, and once hint 2 is also
+        // owned its slide is shown and its button hidden.
         if(DataManger.isThirtythreeLevelHint1Acquire()){
-            hintSlide.gameObject.SetActive(false);
+            hintSlide.gameObject.SetActive(true);
 
             if(DataManger.isThirtythreeLevelHint2Acquire()){
-             hint2Slide.gameObject.SetActive(false);
+             hint2Slide.gameObject.SetActive(true);
 
                 hint2_btn.gameObject.SetActive(false);
             }
@@ -475,7 +475,10 @@ public class level33 : MonoBehaviour
 
     public void Hint2btn(){
         // Hint 2 costs 60 coins. Its button is hidden after purchase.
-        if(DataManger.GetCoins()>=60){
+        if(DataManger.isThirtythreeLevelHint2Acquire()){
+            slidehint2_animator.SetTrigger("openSlide");
+            hint2_btn.gameObject.SetActive(false);
+        }else if(DataManger.GetCoins()>=60){
        slidehint2_animator.SetTrigger("openSlide");
             DataManger.SaveCoins(DataManger.GetCoins()-60);
                     coin_text.text=DataManger.GetCoins().ToString();

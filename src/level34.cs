@@ -362,12 +362,12 @@ HideIfClickedOutside(adCoinPanelObj);
     // The first hint is charged only once. After it is recorded, later presses cost nothing.
     if(DataManger.isThirtyfourLevelHint1Acquire())
     {
-        hintSlide.gameObject.SetActive(false);
+        hintSlide.gameObject.SetActive(true);
             // With both hints recorded, the second hint's button is hidden so it cannot be bought
             // again.
             if(DataManger.isThirtyfourLevelHint2Acquire())
             {
-                hint2Slide.gameObject.SetActive(false);
+                hint2Slide.gameObject.SetActive(true);
                 hint2_btn.gameObject.SetActive(false);
             }
             else
@@ -403,9 +403,14 @@ HideIfClickedOutside(adCoinPanelObj);
 
       public void Hint2btn()
     {
-     // This method does not check whether the second hint was already bought. Hiding hint2_btn
-     // after purchase prevents a repeat purchase in this scene.
-     if(DataManger.GetCoins()>=60)
+     // A second hint already bought opens its slide again for nothing. hint2_btn is hidden after
+     // purchase.
+     if(DataManger.isThirtyfourLevelHint2Acquire())
+     {
+         slidehint2_animator.SetTrigger("openSlide");
+         hint2_btn.gameObject.SetActive(false);
+     }
+     else if(DataManger.GetCoins()>=60)
                     {
                         slidehint2_animator.SetTrigger("openSlide");
                 

@@ -566,10 +566,10 @@ public class level35 : MonoBehaviour
         // Hint 1 is charged once. After its flag is saved, this branch no longer touches coins.
         if(DataManger.isThirtyfiveLevelHint1Acquire())
         {
-            hintSlide.gameObject.SetActive(false);
+            hintSlide.gameObject.SetActive(true);
             if (DataManger.isThirtyfiveLevelHint2Acquire())
             {
-                hint2Slide.gameObject.SetActive(false);
+                hint2Slide.gameObject.SetActive(true);
                 hint2_btn.gameObject.SetActive(false);
             }
 
@@ -600,7 +600,12 @@ public class level35 : MonoBehaviour
     {
         // Hint 2 costs 60 coins. Its button is hidden after purchase here, and Hintbtn hides it on
         // later visits once the saved flag is set.
-        if(DataManger.GetCoins() >= 60)
+        if(DataManger.isThirtyfiveLevelHint2Acquire())
+        {
+            slidehint2_animator.SetTrigger("openSlide");
+            hint2_btn.gameObject.SetActive(false);
+        }
+        else if(DataManger.GetCoins() >= 60)
         {
             slidehint2_animator.SetTrigger("openSlide");
             DataManger.SaveCoins(DataManger.GetCoins() - 60);

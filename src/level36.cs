@@ -481,15 +481,15 @@ public class level36 : MonoBehaviour
 
     public void Hintbtn()
     {
-        // Once hint one is owned it is not charged again; pressing hides its slide, and also hides
-        // hint two's slide and button if that was bought.
+        // Once hint one is owned it is not charged again; pressing shows its slide, and also shows
+        // hint two's slide, hiding its button, if that was bought.
         if (DataManger.isThirtysixLevelHint1Acquire())
         {
 
-            hintSlide.gameObject.SetActive(false);
+            hintSlide.gameObject.SetActive(true);
             if (DataManger.isThirtysixLevelHint2Acquire())
             {
-                hint2Slide.gameObject.SetActive(false);
+                hint2Slide.gameObject.SetActive(true);
                 hint2_btn.gameObject.SetActive(false);
             }
             else
@@ -521,7 +521,12 @@ public class level36 : MonoBehaviour
     {
         // Hint two costs 60 coins. Its button is hidden after purchase so it cannot be charged
         // twice from this view.
-        if (DataManger.GetCoins() >= 60)
+        if (DataManger.isThirtysixLevelHint2Acquire())
+        {
+            slidehint2_animator.SetTrigger("openSlide");
+            hint2_btn.gameObject.SetActive(false);
+        }
+        else if (DataManger.GetCoins() >= 60)
         {
 
             slidehint2_animator.SetTrigger("openSlide");

@@ -422,16 +422,16 @@ public class level37 : MonoBehaviour
     }
 
     /// <summary>
-    /// The first hint costs 40 coins and is stored as bought. Once bought, this press hides the
-    /// hint slide, and also the second hint's slide and button if that was bought too.
+    /// The first hint costs 40 coins and is stored as bought. Once bought, this press shows the
+    /// hint slide, and also the second hint's slide, hiding its button, if that was bought too.
     /// </summary>
     public void Hintbtn()
     {
         if (DataManger.isThirtysevenLevelHint1Acquire() == true) {
-            hintSlide.gameObject.SetActive(false);
+            hintSlide.gameObject.SetActive(true);
             if (DataManger.isThirtysevenLevelHint2Acquire() == true)
             {
-                hint2Slide.gameObject.SetActive(false);
+                hint2Slide.gameObject.SetActive(true);
                 hint2_btn.gameObject.SetActive(false);
             }
             else {
@@ -457,12 +457,15 @@ public class level37 : MonoBehaviour
  
 
     /// <summary>
-    /// The second hint costs 60 coins. This method does not check whether it was already bought;
-    /// its button is hidden after purchase instead.
+    /// The second hint costs 60 coins once; already bought, it opens its slide again for nothing.
+    /// Its button is hidden after purchase.
     /// </summary>
     public void Hint2btn()
     {
-        if (DataManger.GetCoins() >= 60) {
+        if (DataManger.isThirtysevenLevelHint2Acquire()){
+            slidehint2_animator.SetTrigger("openSlide");
+            hint2_btn.gameObject.SetActive(false);
+        }else if (DataManger.GetCoins() >= 60) {
             slidehint2_animator.SetTrigger("openSlide");
             DataManger.SaveCoins(DataManger.GetCoins() - 60);
             coin_text.text = DataManger.GetCoins().ToString();

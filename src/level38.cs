@@ -417,10 +417,10 @@ public class level38 : MonoBehaviour
         // so it holds across sessions.
         if (DataManger.isThirtyeightLevelHint1Acquire())
         {
-            hintSlide.gameObject.SetActive(false);
+            hintSlide.gameObject.SetActive(true);
             if(DataManger.isThirtyeightLevelHint2Acquire())
             {
-                hint2Slide.gameObject.SetActive(false);
+                hint2Slide.gameObject.SetActive(true);
                 hint2_btn.gameObject.SetActive(false);
             }
         }
@@ -440,7 +440,12 @@ public class level38 : MonoBehaviour
     public void Hint2btn()
     {
         // Costs 60 coins. The button is then hidden so it cannot be bought twice in this scene.
-        if (DataManger.GetCoins() >=60 )
+        if (DataManger.isThirtyeightLevelHint2Acquire())
+        {
+            slidehint2_animator.SetTrigger("openSlide");
+            hint2_btn.gameObject.SetActive(false);
+        }
+        else if (DataManger.GetCoins() >=60 )
         {
             slidehint2_animator.SetTrigger("openSlide");
             DataManger.SaveCoins(DataManger.GetCoins() - 60);

@@ -448,15 +448,15 @@ public class level39: MonoBehaviour
     //--------------------- Password PopUp Panel Hint Button Function -------------
     public void Hintbtn()
     {
-         // Once hint 1 has been bought, later presses charge nothing. They only hide the hint
-         // slide, and also the second hint and its button when hint 2 is owned too.
+         // Once hint 1 has been bought, later presses charge nothing. They only show the hint
+         // slide, and also the second hint, hiding its button, when hint 2 is owned too.
          if (DataManger.isThirtynineLevelHint1Acquire())
         {
-            hintSlide.gameObject.SetActive(false);
+            hintSlide.gameObject.SetActive(true);
             if (DataManger.isThirtynineLevelHint2Acquire())
             {
                 
-                hint2Slide.gameObject.SetActive(false);
+                hint2Slide.gameObject.SetActive(true);
                 hint2_btn.gameObject.SetActive(false);
             }
 
@@ -480,7 +480,12 @@ public class level39: MonoBehaviour
     public void Hint2btn()
     {
          // Costs 60 coins. Hiding the button afterwards stops a second charge on this screen.
-         if (DataManger.GetCoins() >= 60)
+         if (DataManger.isThirtynineLevelHint2Acquire())
+         {
+             slidehint2_animator.SetTrigger("openSlide");
+             hint2_btn.gameObject.SetActive(false);
+         }
+         else if (DataManger.GetCoins() >= 60)
         {
             slidehint2_animator.SetTrigger("openSlide");
             DataManger.SaveCoins(DataManger.GetCoins() - 60);

@@ -406,15 +406,15 @@ public class level4: MonoBehaviour
     //--------------------- Password PopUp Panel Hint Button Function -------------
     public void Hintbtn()
     {
-         // An owned hint 1 is never charged again. The press only hides the slides that have been
+         // An owned hint 1 is never charged again. The press only shows the slides that have been
          // bought.
          if (DataManger.isFourLevelHint1Acquire())
         {
-            hintSlide.gameObject.SetActive(false);
+            hintSlide.gameObject.SetActive(true);
             if (DataManger.isFourLevelHint2Acquire())
             {
                 
-                hint2Slide.gameObject.SetActive(false);
+                hint2Slide.gameObject.SetActive(true);
                 hint2_btn.gameObject.SetActive(false);
             }
 
@@ -438,7 +438,12 @@ public class level4: MonoBehaviour
     public void Hint2btn()
     {
          // Costs 60 coins. The button is hidden after buying so it can't be charged twice here.
-         if (DataManger.GetCoins() >= 60)
+         if (DataManger.isFourLevelHint2Acquire())
+         {
+             slidehint2_animator.SetTrigger("openSlide");
+             hint2_btn.gameObject.SetActive(false);
+         }
+         else if (DataManger.GetCoins() >= 60)
         {
             slidehint2_animator.SetTrigger("openSlide");
             DataManger.SaveCoins(DataManger.GetCoins() - 60);

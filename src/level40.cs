@@ -413,17 +413,17 @@ public class level40 : MonoBehaviour
     }
     /// <summary>
     /// Hint 1 costs 40 coins, and its bought state is stored through DataManger, so it is charged
-    /// once. After it is bought, a press hides the first slide. If hint 2 is also owned, the same
-    /// press hides the second slide and its button too.
+    /// once. After it is bought, a press shows the first slide. If hint 2 is also owned, the same
+    /// press shows the second slide and hides its button.
     /// </summary>
     public void Hintbtn()
     {
         if (DataManger.isFourtyLevelHint1Acquire())
         {
-            hintSlide.gameObject.SetActive(false);
+            hintSlide.gameObject.SetActive(true);
             if (DataManger.isFourtyLevelHint2Acquire())
             {
-                hint2Slide.gameObject.SetActive(false);
+                hint2Slide.gameObject.SetActive(true);
                 hint2_btn.gameObject.SetActive(false);
             }
             else
@@ -455,7 +455,12 @@ public class level40 : MonoBehaviour
     public void Hint2btn()
     {
         
-            if (DataManger.GetCoins() >= 60)
+            if (DataManger.isFourtyLevelHint2Acquire())
+            {
+                slidehint2_animator.SetTrigger("openSlide");
+                hint2_btn.gameObject.SetActive(false);
+            }
+            else if (DataManger.GetCoins() >= 60)
             {
                 slidehint2_animator.SetTrigger("openSlide");
                 DataManger.SaveCoins(DataManger.GetCoins() - 60);

@@ -461,7 +461,8 @@ public class level41 : MonoBehaviour
     }
     /// <summary>
     /// The first purchase costs 40 coins and stores the hint 1 flag. Once that flag is set, presses
-    /// charge nothing. If hint 2 was also bought, its slide and button are hidden.
+    /// charge nothing and show its slide. If hint 2 was also bought, its slide is shown and its
+    /// button hidden.
     /// </summary>
     public void Hintbtn()
     {
@@ -469,10 +470,10 @@ public class level41 : MonoBehaviour
         if (DataManger.isFourtyoneLevelHint1Acquire())
         {
 
-            hintSlide.gameObject.SetActive(false);
+            hintSlide.gameObject.SetActive(true);
             if (DataManger.isFourtyoneLevelHint2Acquire())
             {
-                hint2Slide.gameObject.SetActive(false);
+                hint2Slide.gameObject.SetActive(true);
                 hint2_btn.gameObject.SetActive(false);
             }
             else
@@ -497,12 +498,17 @@ public class level41 : MonoBehaviour
         }
     }
     /// <summary>
-    /// Hint 2 costs 60 coins and has no already-bought check of its own. Hiding its button after
-    /// purchase is what stops a second charge in this scene.
+    /// Hint 2 costs 60 coins once; already bought, it opens its slide again for nothing. Its button
+    /// is hidden after purchase.
     /// </summary>
     public void Hint2btn()
     {
-        if (DataManger.GetCoins() >= 60)
+        if (DataManger.isFourtyoneLevelHint2Acquire())
+        {
+            slidehint2_animator.SetTrigger("openSlide");
+            hint2_btn.gameObject.SetActive(false);
+        }
+        else if (DataManger.GetCoins() >= 60)
         {
             slidehint2_animator.SetTrigger("openSlide");
             DataManger.SaveCoins(DataManger.GetCoins() - 60);

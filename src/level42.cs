@@ -422,10 +422,10 @@ public class level42 : MonoBehaviour
         // Once hint 1 is saved as bought, this branch never charges for it again.
         if (DataManger.isFourtytwoLevelHint1Acquire())
         {
-            hintSlide.gameObject.SetActive(false);
+            hintSlide.gameObject.SetActive(true);
             if (DataManger.isFourtytwoLevelHint2Acquire())
             {
-                hint2Slide.gameObject.SetActive(false);
+                hint2Slide.gameObject.SetActive(true);
                 hint2_btn.gameObject.SetActive(false);
             }
         }
@@ -454,7 +454,12 @@ public class level42 : MonoBehaviour
 
         // Hint 2 costs 60 coins. Its button is hidden afterwards, so it cannot be bought twice in
         // this scene.
-        if (DataManger.GetCoins() >= 60)
+        if (DataManger.isFourtytwoLevelHint2Acquire())
+        {
+            slidehint2_animator.SetTrigger("openSlide");
+            hint2_btn.gameObject.SetActive(false);
+        }
+        else if (DataManger.GetCoins() >= 60)
         {
             slidehint2_animator.SetTrigger("openSlide");
 

@@ -578,10 +578,10 @@ public class level43 : MonoBehaviour
         if (DataManger.isFourtythreeLevelHint1Acquire())
         {
 
-            hintSlide.gameObject.SetActive(false);
+            hintSlide.gameObject.SetActive(true);
             if (DataManger.isFourtythreeLevelHint2Acquire())
             {
-                hint2Slide.gameObject.SetActive(false);
+                hint2Slide.gameObject.SetActive(true);
                 hint2_btn.gameObject.SetActive(false);
             }
             else
@@ -615,13 +615,18 @@ public class level43 : MonoBehaviour
     }
 
     /// <summary>
-    /// Hint 2 costs 60 coins and checks no saved flag itself. Repeat charges are prevented only by
-    /// hiding hint2_btn here and in Hintbtn.
+    /// Hint 2 costs 60 coins once; with its saved flag it opens its slide again for nothing.
+    /// hint2_btn is hidden here and in Hintbtn.
     /// </summary>
     public void Hint2btn()
     {
 
-        if (DataManger.GetCoins() >= 60)
+        if (DataManger.isFourtythreeLevelHint2Acquire())
+        {
+            slidehint2_animator.SetTrigger("openSlide");
+            hint2_btn.gameObject.SetActive(false);
+        }
+        else if (DataManger.GetCoins() >= 60)
         {
 
             slidehint2_animator.SetTrigger("openSlide");

@@ -519,11 +519,11 @@ public class level44: MonoBehaviour
     {
         if (DataManger.isFourtyfourLevelHint1Acquire())
         {
-            hintSlide.gameObject.SetActive(false);
+            hintSlide.gameObject.SetActive(true);
 
             if (DataManger.isFourtyfourLevelHint2Acquire())
             {
-                hint2Slide.gameObject.SetActive(false);
+                hint2Slide.gameObject.SetActive(true);
                 hint2_btn.gameObject.SetActive(false);
             }
             else
@@ -550,12 +550,17 @@ public class level44: MonoBehaviour
     }
 
     /// <summary>
-    /// Costs 60 and does not read the saved hint-2 flag. Hiding the button afterwards keeps it from
-    /// being bought twice in this scene.
+    /// Costs 60 once; with the saved hint-2 flag it opens its slide again for nothing. The button is
+    /// hidden afterwards.
     /// </summary>
     public void Hint2btn()
     {
-        if (DataManger.GetCoins() >= 60)
+        if (DataManger.isFourtyfourLevelHint2Acquire())
+        {
+            slidehint2_animator.SetTrigger("openSlide");
+            hint2_btn.gameObject.SetActive(false);
+        }
+        else if (DataManger.GetCoins() >= 60)
         {
             slidehint2_animator.SetTrigger("openSlide");
 

@@ -406,10 +406,10 @@ public class level45 : MonoBehaviour
         // Once hint 1 is recorded as bought, presses never charge again.
         if (DataManger.isFourtyfiveLevelHint1Acquire())
         {
-            hintSlide.gameObject.SetActive(false);
+            hintSlide.gameObject.SetActive(true);
             if (DataManger.isFourtyfiveLevelHint2Acquire())
             {
-                hint2Slide.gameObject.SetActive(false);
+                hint2Slide.gameObject.SetActive(true);
                 hint2_btn.gameObject.SetActive(false);
             }
             else { return; }
@@ -433,10 +433,14 @@ public class level45 : MonoBehaviour
     }
     public void Hint2btn()
     {
-        // This method does not read the stored hint-2 state. Repeat charges of 60 are prevented by
-        // hiding hint2_btn after a purchase, and by Hintbtn hiding it when the hint is already
-        // owned.
-        if (DataManger.GetCoins() >= 60)
+        // Costs 60 once; with the stored hint-2 state it opens its slide again for nothing.
+        // hint2_btn is hidden after a purchase, and by Hintbtn when the hint is already owned.
+        if (DataManger.isFourtyfiveLevelHint2Acquire())
+        {
+            slidehint2_animator.SetTrigger("openSlide");
+            hint2_btn.gameObject.SetActive(false);
+        }
+        else if (DataManger.GetCoins() >= 60)
         {
             slidehint2_animator.SetTrigger("openSlide");
             DataManger.SaveCoins(DataManger.GetCoins() - 60);

@@ -400,10 +400,10 @@ public class level46 : MonoBehaviour
     {
         if (DataManger.isFourtysixLevelHint1Acquire())
         {
-            hintSlide.gameObject.SetActive(false);
+            hintSlide.gameObject.SetActive(true);
             if (DataManger.isFourtysixLevelHint2Acquire())
             {
-                hint2Slide.gameObject.SetActive(false);
+                hint2Slide.gameObject.SetActive(true);
                 hint2_btn.gameObject.SetActive(false);
             }
         }
@@ -426,9 +426,14 @@ public class level46 : MonoBehaviour
     }
     public void Hint2btn()
     {
-        // There is no owned-state check here. Repeat purchases are prevented only by hiding the
-        // button below.
-        if (DataManger.GetCoins() >= 60)
+        // An owned hint 2 opens its slide again for nothing; a purchase also hides the button
+        // below.
+        if (DataManger.isFourtysixLevelHint2Acquire())
+        {
+            slidehint2_animator.SetTrigger("openSlide");
+            hint2_btn.gameObject.SetActive(false);
+        }
+        else if (DataManger.GetCoins() >= 60)
         {
             slidehint2_animator.SetTrigger("openSlide");
             DataManger.SaveCoins(DataManger.GetCoins() - 60);

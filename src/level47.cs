@@ -406,10 +406,10 @@ public class level47 : MonoBehaviour
         // 40 coins and records state 1.
         if (DataManger.isFourtysevenLevelHint1Acquire() == true)
         {
-            hintSlide.gameObject.SetActive(false);
+            hintSlide.gameObject.SetActive(true);
             if (DataManger.isFourtysevenLevelHint2Acquire() == true)
             {
-                hint2Slide.gameObject.SetActive(false);
+                hint2Slide.gameObject.SetActive(true);
                 hint2_btn.gameObject.SetActive(false);
             }
             else
@@ -436,7 +436,12 @@ public class level47 : MonoBehaviour
     {
         // Costs 60 coins. The button is hidden after purchase so it cannot be bought twice in this
         // scene.
-        if (DataManger.GetCoins() >= 60)
+        if (DataManger.isFourtysevenLevelHint2Acquire())
+        {
+            slidehint2_animator.SetTrigger("openSlide");
+            hint2_btn.gameObject.SetActive(false);
+        }
+        else if (DataManger.GetCoins() >= 60)
         {
             slidehint2_animator.SetTrigger("openSlide");
             DataManger.SaveCoins((DataManger.GetCoins()) - 60);

@@ -412,11 +412,11 @@ public class level48 : MonoBehaviour
 
         if(DataManger.isFourtyeightLevelHint1Acquire())
         {
-            hintSlide.gameObject.SetActive(false);
+            hintSlide.gameObject.SetActive(true);
 
             if(DataManger.isFourtyeightLevelHint2Acquire())
             {
-                hint2Slide.gameObject.SetActive(false);
+                hint2Slide.gameObject.SetActive(true);
                 hint2_btn.gameObject.SetActive(false);
                 
 
@@ -457,7 +457,12 @@ public class level48 : MonoBehaviour
     public void Hint2btn()
     {
        
-         if (DataManger.GetCoins() >= 60)
+         if (DataManger.isFourtyeightLevelHint2Acquire())
+         {
+             slidehint2_animator.SetTrigger("openSlide");
+             hint2_btn.gameObject.SetActive(false);
+         }
+         else if (DataManger.GetCoins() >= 60)
         {
             slidehint2_animator.SetTrigger("openSlide");
             DataManger.SaveCoins(DataManger.GetCoins() - 60);

@@ -486,14 +486,14 @@ public class level49 : MonoBehaviour
     //hints
     public void Hintbtn()
     {
-        //if Hint1 already refreshed, close slide and deactivate button
+        //if Hint1 already refreshed, show slide and deactivate button
         if (DataManger.isFourtynineLevelHint1Acquire())
         {
-            hintSlide.gameObject.SetActive(false);
+            hintSlide.gameObject.SetActive(true);
 
             if (DataManger.isFourtynineLevelHint2Acquire())
             {
-                hint2Slide.gameObject.SetActive(false);
+                hint2Slide.gameObject.SetActive(true);
                 hint2_btn.gameObject.SetActive(false);
             }
             else
@@ -523,7 +523,12 @@ public class level49 : MonoBehaviour
     public void Hint2btn()
     {
         //if enoigh coins....
-        if (DataManger.GetCoins() >= 60)
+        if (DataManger.isFourtynineLevelHint2Acquire())
+        {
+            slidehint2_animator.SetTrigger("openSlide");
+            hint2_btn.gameObject.SetActive(false);
+        }
+        else if (DataManger.GetCoins() >= 60)
         {
             slidehint2_animator.SetTrigger("openSlide");
 

@@ -443,19 +443,19 @@ public class level5 : MonoBehaviour
     #region hint work
     /// <summary>
     /// The first purchase costs 40 coins and stores the flag, so later presses never charge again.
-    /// With the flag set, the hint slide is hidden, and so are hint 2's slide and button once that
-    /// hint is owned too.
+    /// With the flag set, the hint slide is shown, and so is hint 2's slide, with its button hidden,
+    /// once that hint is owned too.
     /// </summary>
     public void Hintbtn()
     {
         if (DataManger.isFiveLevelHint1Acquire() == true)
         {
-            hintSlide.gameObject.SetActive(false);
+            hintSlide.gameObject.SetActive(true);
             
 
             if (DataManger.isFiveLevelHint2Acquire() == true)
             {
-                hint2Slide.gameObject.SetActive(false);
+                hint2Slide.gameObject.SetActive(true);
                 hint2_btn.gameObject.SetActive(false);
 
             }
@@ -497,7 +497,12 @@ public class level5 : MonoBehaviour
     /// </summary>
     public void Hint2btn()
     {
-        if(DataManger.GetCoins() >= 60)
+        if(DataManger.isFiveLevelHint2Acquire())
+        {
+            slidehint2_animator.SetTrigger("openSlide");
+            hint2_btn.gameObject.SetActive(false);
+        }
+        else if(DataManger.GetCoins() >= 60)
         {
             slidehint2_animator.SetTrigger("openSlide");
             DataManger.SaveCoins(DataManger.GetCoins() - 60);

@@ -464,19 +464,19 @@ public class level50 : MonoBehaviour
     #region hint work
     /// <summary>
     /// The first purchase costs 40 coins and stores the flag, so later presses never charge again.
-    /// With the flag set, the hint slide is hidden, and so are hint 2's slide and button once that
-    /// hint is owned too.
+    /// With the flag set, the hint slide is shown, and so is hint 2's slide, with its button hidden,
+    /// once that hint is owned too.
     /// </summary>
     public void Hintbtn()
     {
         if (DataManger.isFiftyLevelHint1Acquire() == true)
         {
-            hintSlide.gameObject.SetActive(false);
+            hintSlide.gameObject.SetActive(true);
 
 
             if (DataManger.isFiftyLevelHint2Acquire() == true)
             {
-                hint2Slide.gameObject.SetActive(false);
+                hint2Slide.gameObject.SetActive(true);
                 hint2_btn.gameObject.SetActive(false);
 
             }
@@ -519,7 +519,12 @@ public class level50 : MonoBehaviour
     /// </summary>
     public void Hint2btn()
     {
-        if (DataManger.GetCoins() >= 60)
+        if (DataManger.isFiftyLevelHint2Acquire())
+        {
+            slidehint2_animator.SetTrigger("openSlide");
+            hint2_btn.gameObject.SetActive(false);
+        }
+        else if (DataManger.GetCoins() >= 60)
         {
             slidehint2_animator.SetTrigger("openSlide");
             DataManger.SaveCoins(DataManger.GetCoins() - 60);

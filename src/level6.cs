@@ -362,17 +362,17 @@ public class level6 : MonoBehaviour
     }
 
     /// <summary>
-    /// With hint 1 already owned, a press only hides its slide, and also hint 2's slide and button
-    /// if that is owned. Otherwise the first purchase costs 40 coins and is stored as state 1.
+    /// With hint 1 already owned, a press only shows its slide, and also hint 2's slide, hiding its
+    /// button, if that is owned. Otherwise the first purchase costs 40 coins and is stored as state 1.
     /// </summary>
     public void Hintbtn()
     {
         if(DataManger.isSixLevelHint1Acquire())
         {
-            hintSlide.gameObject.SetActive(false);
+            hintSlide.gameObject.SetActive(true);
             if(DataManger.isSixLevelHint2Acquire())
             {
-                hint2Slide.gameObject.SetActive(false);
+                hint2Slide.gameObject.SetActive(true);
                 hint2_btn.gameObject.SetActive(false);
             }else{
                 
@@ -394,11 +394,16 @@ public class level6 : MonoBehaviour
     }
 
     /// <summary>
-    /// Costs 60 coins. Hiding the button afterwards is what stops a second purchase from this
-    /// panel.
+    /// Costs 60 coins once; an owned hint 2 opens its slide again for nothing. The button is hidden
+    /// afterwards.
     /// </summary>
     public void Hint2btn(){
-         if(DataManger.GetCoins() >= 60)
+         if(DataManger.isSixLevelHint2Acquire())
+         {
+             slidehint2_animator.SetTrigger("openSlide");
+             hint2_btn.gameObject.SetActive(false);
+         }
+         else if(DataManger.GetCoins() >= 60)
         {
             slidehint2_animator.SetTrigger("openSlide");
             DataManger.SaveCoins(DataManger.GetCoins()-60);

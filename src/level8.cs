@@ -434,10 +434,10 @@ public class level8 : MonoBehaviour
         // Once hint 1 is recorded as bought, the branch below never charges for it again.
         if (DataManger.isEightLevelHint1Acquire())
         {
-            hintSlide.gameObject.SetActive(false);
+            hintSlide.gameObject.SetActive(true);
             if (DataManger.isEightLevelHint2Acquire())
             {
-                hint2Slide.gameObject.SetActive(false);
+                hint2Slide.gameObject.SetActive(true);
                 hint2_btn.gameObject.SetActive(false);
             }
             else
@@ -461,7 +461,12 @@ public class level8 : MonoBehaviour
     public void Hint2btn()
     {
         // The second hint costs 60 coins and hides its own button after purchase.
-        if (DataManger.GetCoins() >= 60)
+        if (DataManger.isEightLevelHint2Acquire())
+        {
+            slidehint2_animator.SetTrigger("openSlide");
+            hint2_btn.gameObject.SetActive(false);
+        }
+        else if (DataManger.GetCoins() >= 60)
         {
             slidehint2_animator.SetTrigger("openSlide");
             DataManger.SaveCoins(DataManger.GetCoins() - 60);

@@ -454,10 +454,10 @@ public class level9 : MonoBehaviour
         if (DataManger.isNineLevelHint1Acquire())
         {
 
-            hintSlide.gameObject.SetActive(false);
+            hintSlide.gameObject.SetActive(true);
             if (DataManger.isNineLevelHint2Acquire())
             {
-                hint2Slide.gameObject.SetActive(false);
+                hint2Slide.gameObject.SetActive(true);
                 hint2_btn.gameObject.SetActive(false);
             }
             else
@@ -481,7 +481,12 @@ public class level9 : MonoBehaviour
     public void Hint2btn()
     {
         // The second hint costs 60 coins and removes its own button once bought.
-        if (DataManger.GetCoins() >= 60)
+        if (DataManger.isNineLevelHint2Acquire())
+        {
+            slidehint2_animator.SetTrigger("openSlide");
+            hint2_btn.gameObject.SetActive(false);
+        }
+        else if (DataManger.GetCoins() >= 60)
         {
             slidehint2_animator.SetTrigger("openSlide");
             DataManger.SaveCoins(DataManger.GetCoins() - 60);

@@ -72,9 +72,15 @@ public class LevelTests : GameTest
             Assert.True(Shown("hintSlide"), "level " + n);
             Do("CurrentScreen", "Hintbtn");
             Assert.True(DataManger.GetCoins() == 60, "level " + n + " hint 1 is not charged again");
+            Assert.True(Shown("hintSlide"), "level " + n + " a bought hint 1 shows again");
             Do("Hint2btn");
             Assert.True(DataManger.GetCoins() == 0, "level " + n + " hint 2 costs 60");
             Assert.False(Shown("hint2_btn"), "level " + n);
+            DataManger.SaveCoins(60);
+            Do("CurrentScreen", "Hint2btn");
+            Assert.True(DataManger.GetCoins() == 60, "level " + n + " hint 2 is not charged again");
+            Do("Hintbtn");
+            Assert.True(Shown("hint2Slide"), "level " + n + " a bought hint 2 shows again");
         }
     }
 
