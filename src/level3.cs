@@ -130,7 +130,7 @@ public class level3 : MonoBehaviour
 
     public void BombPressed ()
     {
-        // Each press removes a pair of keys for 40 coins: 0 and 5 first, then 4 and 8. With both
+        // Each press removes a pair of keys for 40 coins: 0 and 5 first, then 7 and 8. With both
         // pairs gone or fewer than 40 coins, the pad closes and the coin panel opens.
         if( btn0.IsActive() && btn5.IsActive() && DataManger.GetCoins() >= 40)
         {
@@ -139,9 +139,9 @@ public class level3 : MonoBehaviour
             DataManger.SaveCoins(DataManger.GetCoins() - 40);
             coin_text.text = DataManger.GetCoins().ToString();
         }
-        else if (btn4.IsActive() && btn8.IsActive() && DataManger.GetCoins() >= 40)
+        else if (btn7.IsActive() && btn8.IsActive() && DataManger.GetCoins() >= 40)
         {
-            btn4.gameObject.SetActive(false);
+            btn7.gameObject.SetActive(false);
             btn8.gameObject.SetActive(false);
             DataManger.SaveCoins(DataManger.GetCoins() - 40);
             coin_text.text = DataManger.GetCoins().ToString();

@@ -98,21 +98,21 @@ public class level4: MonoBehaviour
     //------------- On Bomb Pressed ------------
     public void BombPressed()
     {
-        // Each press spends 40 coins and hides one pair of keys: first 7 and 0, then 4 and 9.
+        // Each press spends 40 coins and hides one pair of keys: first 8 and 0, then 4 and 5.
         // After both pairs are gone, or when coins are under 40, the coin panel opens.
-        if (btn7.IsActive() && btn0.IsActive() && DataManger.GetCoins() >= 40)
+        if (btn8.IsActive() && btn0.IsActive() && DataManger.GetCoins() >= 40)
         {
             
-            btn7.gameObject.SetActive(false);
+            btn8.gameObject.SetActive(false);
             btn0.gameObject.SetActive(false);
             DataManger.SaveCoins(DataManger.GetCoins() - 40);
             coin_text.text = DataManger.GetCoins().ToString();
         }
-        else if (btn4.IsActive() && btn9.IsActive() && DataManger.GetCoins() >= 40)
+        else if (btn4.IsActive() && btn5.IsActive() && DataManger.GetCoins() >= 40)
         {
 
             btn4.gameObject.SetActive(false);
-            btn9.gameObject.SetActive(false);
+            btn5.gameObject.SetActive(false);
             DataManger.SaveCoins(DataManger.GetCoins() - 40);
             coin_text.text = DataManger.GetCoins().ToString();
             bomb_deactivate.SetActive(true); 

@@ -117,6 +117,8 @@ public class LevelTests : GameTest
                 coins = DataManger.GetCoins();
             }
             Assert.True(removed > 0, "level " + n);
+            if (Answers[n - 1].All(char.IsDigit))
+                foreach (char key in Answers[n - 1]) Assert.True(Shown("btn" + key), "level " + n + " keeps key " + key);
         }
     }
 
