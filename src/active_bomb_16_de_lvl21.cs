@@ -30,7 +30,7 @@ public class active_bomb_16_de_lvl21 : MonoBehaviour
     }
     public void levelScreenButton()
     {
-        DataManger.SaveCurrentLevel(24);
+        DataManger.SaveCurrentLevel(22);
         SceneManager.LoadScene("levelScreen3");
     }
 }

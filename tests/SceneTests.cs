@@ -63,5 +63,8 @@ public class SceneTests : GameTest
         Do("collide active_bomb_16_de_lvl21 activeBomb");
         Assert.True(Shown("active_play_panel"));
         Assert.False(Field<Image>("d_active_img").enabled);
+        Do("levelScreenButton");
+        Assert.Equal("levelScreen3", Scene);
+        Assert.Equal(22, DataManger.GetCurrentLevel());
     }
 }
