@@ -26,8 +26,8 @@ public class coin_flip : MonoBehaviour
 
     public void  CoinCollect()
     {
-        // Progress is clamped to 0..1 and never reset. At speed 2.5 the coin arrives after 0.4 s,
-        // and a re-enabled coin lands at once.
+        // Progress is clamped to 0..1 and reset on arrival. At speed 2.5 the coin arrives after
+        // 0.4 s, and a re-enabled coin flies again.
         CurrentLerpingTime = Mathf.Clamp01(CurrentLerpingTime + speed * Time.deltaTime);
         t = CurrentLerpingTime / LerpTime;
         // Lerping from the current position eases the coin as it nears the meter.
@@ -35,6 +35,7 @@ public class coin_flip : MonoBehaviour
         if (t >= 1f)
         {
             transform.gameObject.SetActive(false);
+            CurrentLerpingTime = 0;
             coins_audio_source.Play();
             Debug.Log("Lerping Has Finished!");
         }

@@ -5,7 +5,7 @@ using UnityEngine.UI;
 
 /// <summary>
 /// Moves this object toward meter each frame. Once it arrives it waits 0.2 s, hides itself, plays
-/// the coin sound and goes back to the position captured in Start.
+/// the coin sound and goes back to the position captured in Start, ready to fly again.
 /// </summary>
 public class flytometer : MonoBehaviour
 {
@@ -63,6 +63,7 @@ public class flytometer : MonoBehaviour
         Debug.Log("Lerping Has Finished!");
 
         transform.position = this.originalPos;
+        CurrentLerpingTime = 0;
 
     }
 }
