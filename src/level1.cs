@@ -83,6 +83,7 @@ public class level1 : MonoBehaviour
     void Start()
     {
         background_Music = FindObjectOfType<Dont_kil_background_music>();
+        updateIcon();
 
 
         btn_audioSource.clip = btn_click_audioClip;

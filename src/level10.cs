@@ -87,6 +87,7 @@ public class level10 : MonoBehaviour
     void Start()
     {
         background_Music = FindObjectOfType<Dont_kil_background_music>();
+        updateIcon();
 
         btn_audioSource.clip = btn_click_audioClip;
         door_audio_source.clip = door_audio_clip;

@@ -61,6 +61,7 @@ public class level11 : MonoBehaviour
     void Start()
     {
         background_Music = FindObjectOfType<Dont_kil_background_music>(); // Find the background music in the scene
+        updateIcon();
 
         btn_audioSource.clip = btn_click_audioClip;
         door_audio_source.clip = door_audio_clip;

@@ -59,6 +59,7 @@ public class level12 : MonoBehaviour
     void Start()
     {
         background_Music = FindObjectOfType<Dont_kil_background_music>(); // Find the background music in the scene
+        updateIcon();
 
         btn_audioSource.clip = btn_click_audioClip;
         door_audio_source.clip = door_audio_clip;

@@ -59,6 +59,7 @@ public class level13 : MonoBehaviour
     {
 
         background_Music = FindObjectOfType<Dont_kil_background_music>();
+        updateIcon();
 
         // Each clip is assigned once here, so later Play() calls need no clip argument.
         btn_audioSource.clip = btn_click_audioClip;

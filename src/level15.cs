@@ -86,6 +86,7 @@ public class level15 : MonoBehaviour
     void Start()
     {
         background_Music = FindObjectOfType<Dont_kil_background_music>();
+        updateIcon();
         btn_audioSource.clip = btn_click_audioClip;
         door_audio_source.clip = door_audio_clip;
         level_clear_audioSource.clip = level_clear_audioClip;

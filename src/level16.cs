@@ -46,6 +46,7 @@ public class level16 : MonoBehaviour
     {
        
         background_Music = FindObjectOfType<Dont_kil_background_music>();
+        updateIcon();
         btn_audioSource.clip = btn_click_audioClip;
         door_audio_source.clip = door_audio_clip;
         level_clear_audioSource.clip = level_clear_audioClip;

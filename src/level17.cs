@@ -46,6 +46,7 @@ public class level17 : MonoBehaviour
     {
         // Null when no such object exists in the loaded scenes; muteBackgroundMusic relies on it.
         background_Music = FindObjectOfType<Dont_kil_background_music>();
+        updateIcon();
         // Clips are assigned once here so later Play calls need no argument.
         btn_audioSource.clip = btn_click_audioClip;
         door_audio_source.clip = door_audio_clip;

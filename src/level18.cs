@@ -71,6 +71,7 @@ public class level18 : MonoBehaviour
     {
         // The music object must be in the scene by now, or muteBackgroundMusic will fail on null.
         background_Music = FindObjectOfType<Dont_kil_background_music>();
+        updateIcon();
         btn_audioSource.clip = btn_click_audioClip;
         door_audio_source.clip = door_audio_clip;
         level_clear_audioSource.clip = level_clear_audioClip;

@@ -95,6 +95,7 @@ public class level19 : MonoBehaviour
         // Returns null when no such object exists in the loaded scenes; muteBackgroundMusic relies
         // on it being found.
         background_Music = FindObjectOfType<Dont_kil_background_music>();
+        updateIcon();
 
         btn_audioSource.clip = btn_click_audioClip;
         door_audio_source.clip = door_audio_clip;

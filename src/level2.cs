@@ -116,6 +116,7 @@ public class level2 : MonoBehaviour
     {
         // background music script
         background_Music = FindObjectOfType<Dont_kil_background_music>();
+        updateIcon();
        
 
 

@@ -46,6 +46,7 @@ public class level20 : MonoBehaviour
         // Background music must already exist in the scene. If it does not, this stays null and
         // muteBackgroundMusic fails.
         background_Music = FindObjectOfType<Dont_kil_background_music>();
+        updateIcon();
 
         btn_audioSource.clip = btn_click_audioClip;
 

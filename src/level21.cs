@@ -61,6 +61,7 @@ public class level21 : MonoBehaviour
     void Start()
     {
         background_Music = FindObjectOfType<Dont_kil_background_music>();
+        updateIcon();
         // Each source gets its clip here because the handlers later call Play() with no clip
         // argument.
         btn_audioSource.clip = btn_click_audioClip;

@@ -81,6 +81,7 @@ public class level22 : MonoBehaviour
         // Looked up once at start. muteBackgroundMusic uses this reference and needs the music
         // object to exist in the loaded scenes.
         background_Music = FindObjectOfType<Dont_kil_background_music>();
+        updateIcon();
 
         // Clips are assigned here so the later parameterless Play() calls play the right sound.
         btn_audioSource.clip = btn_click_audioClip;

@@ -51,6 +51,7 @@ public class level24 : MonoBehaviour
         // The music object is looked up rather than assigned, and muteBackgroundMusic depends on
         // it being found here.
         background_Music = FindObjectOfType<Dont_kil_background_music>();
+        updateIcon();
 
         btn_audioSource.clip = btn_click_audioClip;
         door_audio_source.clip = door_audio_clip;

@@ -87,6 +87,7 @@ public class level26 : MonoBehaviour
     void Start()
     {
         background_Music = FindObjectOfType<Dont_kil_background_music>();
+        updateIcon();
 
         // assign the audio clip to audio source component
         btn_audioSource.clip = btn_click_audioClip;

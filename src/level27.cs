@@ -68,6 +68,7 @@ public class level27 : MonoBehaviour
     void Start()
     {
         background_Music = FindObjectOfType<Dont_kil_background_music>();
+        updateIcon();
 
         btn_audioSource.clip = btn_click_audioClip;
 

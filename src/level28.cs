@@ -37,6 +37,7 @@ public class level28 : MonoBehaviour
         // muteBackgroundMusic calls into this object, so one instance must be present when the
         // level loads.
         background_Music = FindObjectOfType<Dont_kil_background_music>();
+        updateIcon();
 
         // Clips are bound once here so the handlers below can call Play() without naming a clip.
         btn_audioSource.clip = btn_click_audioClip;

@@ -109,6 +109,7 @@ public class level29 : MonoBehaviour
     void Start()
     {
         background_Music = FindObjectOfType<Dont_kil_background_music>();
+        updateIcon();
 
 
         // Clips are attached once here, so every later Play call needs no clip argument.

@@ -92,6 +92,7 @@ public class level30 : MonoBehaviour
     private void Start()
     {
         background_Music = FindObjectOfType<Dont_kil_background_music>();
+        updateIcon();
 
         // Clips are bound here so that each source's later Play() call plays its clip.
         btn_audioSource.clip = btn_click_audioClip;

@@ -93,6 +93,7 @@ public class level31 : MonoBehaviour
         // FindObjectOfType returns null when no such object exists. muteBackgroundMusic would then
         // throw.
         background_Music = FindObjectOfType<Dont_kil_background_music>();
+        updateIcon();
 
         // Clips are assigned once here, so every later Play() call uses these clips.
         btn_audioSource.clip = btn_click_audioClip;

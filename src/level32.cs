@@ -32,6 +32,7 @@ public class level32 : MonoBehaviour
     void Start()
     {
         background_Music = FindObjectOfType<Dont_kil_background_music>();
+        updateIcon();
         // Clips are bound once here, so every Play call elsewhere relies on these assignments.
         btn_audioSource.clip = btn_click_audioClip;
         door_audio_source.clip = door_audio_clip;

@@ -79,6 +79,7 @@ public class level35 : MonoBehaviour
     {
         //get reference of object
         background_Music = FindObjectOfType<Dont_kil_background_music>();
+        updateIcon();
 
         //get reference of sound
         btn_audioSource.clip = btn_click_audioClip;

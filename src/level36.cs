@@ -84,6 +84,7 @@ public class level36 : MonoBehaviour
     void Start()
     {
         background_Music = FindObjectOfType<Dont_kil_background_music>();
+        updateIcon();
 
         // Each source is given its clip once here, so later Play() calls need no clip argument.
         btn_audioSource.clip = btn_click_audioClip;

@@ -36,6 +36,7 @@ public class level38 : MonoBehaviour
         // The music object comes from another scene, so it is looked up at run time rather than
         // assigned in the inspector.
         background_Music = FindObjectOfType<Dont_kil_background_music>();
+        updateIcon();
         btn_audioSource.clip = btn_click_audioClip;
         door_audio_source.clip = door_audio_clip;
         level_clear_audioSource.clip = level_clear_audioClip;

@@ -39,6 +39,7 @@ public class level40 : MonoBehaviour
         // FindObjectOfType returns null when no music object exists in the loaded scenes.
         // muteBackgroundMusic depends on this lookup.
         background_Music = FindObjectOfType<Dont_kil_background_music>();
+        updateIcon();
         btn_audioSource.clip = btn_click_audioClip;
         door_audio_source.clip = door_audio_clip;
         level_clear_audioSource.clip = level_clear_audioClip;

@@ -57,6 +57,7 @@ public class level41 : MonoBehaviour
     void Start()
     {
         background_Music = FindObjectOfType<Dont_kil_background_music>();
+        updateIcon();
 
         // Each source is given its clip once here, so the later Play() calls need no clip
         // argument.

@@ -50,6 +50,7 @@ public class level42 : MonoBehaviour
     {
         // Find the existing instance of Dont_Kill_Background_Music
         background_Music = FindObjectOfType<Dont_kil_background_music>();
+        updateIcon();
         // Clips are assigned once here so each later Play() call needs no clip argument.
         btn_audioSource.clip = btn_click_audioClip;
         door_audio_source.clip = door_audio_clip;

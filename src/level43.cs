@@ -40,6 +40,7 @@ public class level43 : MonoBehaviour
         // FindObjectOfType returns null when no such object exists in the loaded scenes, and
         // muteBackgroundMusic would then throw.
         background_Music = FindObjectOfType<Dont_kil_background_music>();
+        updateIcon();
 
 
         // Assigning audio clip //

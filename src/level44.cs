@@ -82,6 +82,7 @@ public class level44: MonoBehaviour
         // The music object found here is used by muteBackgroundMusic. If none exists in the scene,
         // this is null.
         background_Music = FindObjectOfType<Dont_kil_background_music>();
+        updateIcon();
         btn_audioSource.clip = btn_click_audioClip;
         
         door_audio_source.clip = door_audio_clip;

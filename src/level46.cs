@@ -29,6 +29,7 @@ public class level46 : MonoBehaviour
     {   
         //Obtain the background music reference
         background_Music = FindObjectOfType<Dont_kil_background_music>();
+        updateIcon();
 
         //Attaching AudioClips to their Audio Sources
         btn_audioSource.clip = btn_click_audioClip;

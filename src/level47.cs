@@ -32,6 +32,7 @@ public class level47 : MonoBehaviour
         // FindObjectOfType returns null when no such object is loaded. muteBackgroundMusic
         // dereferences the result.
         background_Music = FindObjectOfType<Dont_kil_background_music>();
+        updateIcon();
 
         btn_audioSource.clip = btn_click_audioClip;
         door_audio_source.clip = door_audio_clip;

@@ -50,6 +50,7 @@ public class level48 : MonoBehaviour
     void Start()
     {
         background_Music = FindObjectOfType<Dont_kil_background_music>();
+        updateIcon();
 
         // Clips are assigned once here, so later Play() calls need no clip argument.
         btn_audioSource.clip=btn_click_audioClip;

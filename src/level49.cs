@@ -53,6 +53,7 @@ public class level49 : MonoBehaviour
     {
         //music bg
         background_Music = FindObjectOfType<Dont_kil_background_music>();
+        updateIcon();
 
         // Each source is bound to its clip once, so later calls only need Play().
         btn_audioSource.clip = btn_click_audioClip;

@@ -50,6 +50,7 @@ public class level9 : MonoBehaviour
         startTime = 0;
         endTime = 0;
         background_Music = FindObjectOfType<Dont_kil_background_music>();
+        updateIcon();
 
         btn_audioSource.clip = btn_click_audioClip;
         door_audio_source.clip = door_audio_clip;

@@ -53,6 +53,7 @@ public class main : MonoBehaviour
         // muteBackgroundMusic relies on this, so an active Dont_kil_background_music must exist by
         // now.
         background_Music      = FindObjectOfType<Dont_kil_background_music>();
+        updateIcon();
 
         // While the saved level is 0, every visit saves 100 coins before showing the balance.
         if (DataManger.GetCurrentLevel() == 0)
