@@ -270,9 +270,9 @@ public class level18 : MonoBehaviour
 
             // Slots hold one letter each, so nine filled slots give a nine-letter string. The
             // comparison is case-sensitive.
-            string cl = c1 + c2 + c3 + c4 + c5 + c6 + c7 + c8 + c9;
+            string password = c1 + c2 + c3 + c4 + c5 + c6 + c7 + c8 + c9;
 
-            if (cl == "CHECKBOOK")
+            if (password == "CHECKBOOK")
             {
                 StartCoroutine(ActivationRoutines());
             }

@@ -237,22 +237,22 @@ public class level20 : MonoBehaviour
         }
         else
         {
-            string first_name = input_1.text.ToString();
-            string second_name = input_2.text.ToString();
-            string third_name = input_3.text.ToString();
-            string fourth_name = input_4.text.ToString();
-            string fifth_name = input_5.text.ToString();
-            string sixth_name = input_6.text.ToString();
-            string seventh_name = input_7.text.ToString();
-            string eighth_name = input_8.text.ToString();
-            string ninth_name = input_9.text.ToString();
+            string field_1 = input_1.text.ToString();
+            string field_2 = input_2.text.ToString();
+            string field_3 = input_3.text.ToString();
+            string field_4 = input_4.text.ToString();
+            string field_5 = input_5.text.ToString();
+            string field_6 = input_6.text.ToString();
+            string field_7 = input_7.text.ToString();
+            string field_8 = input_8.text.ToString();
+            string field_9 = input_9.text.ToString();
 
-            string completeCampaignName = first_name.ToString() + second_name.ToString() + third_name.ToString() + fourth_name.ToString() + fifth_name.ToString() + sixth_name.ToString() + seventh_name.ToString() + eighth_name.ToString() + ninth_name.ToString();
+            string password = field_1 + field_2 + field_3 + field_4 + field_5 + field_6 + field_7 + field_8 + field_9;
 
             // The slots are joined and compared exactly and case-sensitively. Each slot holds one
             // button label, so nine letters must spell this word. The letters revealed in
             // AddHintTextInputField must stay in step with it.
-            if (completeCampaignName == "JELLYFISH")
+            if (password == "JELLYFISH")
             {
                 StartCoroutine(ActivationRoutines());
 

@@ -228,19 +228,19 @@ public class level23 : MonoBehaviour
         }
         else
         {
-            string str = input_1.text.ToString();
-            string str1 = input_2.text.ToString();
-            string str2 = input_3.text.ToString();
-            string str3 = input_4.text.ToString();
-            string str4 = input_5.text.ToString();
-            string str5 = input_6.text.ToString();
-            string str6 = input_7.text.ToString();
-            string str7 = input_8.text.ToString();
-            string str8 = input_9.text.ToString();
-            string both = str +str1+str2+str3+str4+str5+str6+str7+str8;
+            string field_1 = input_1.text.ToString();
+            string field_2 = input_2.text.ToString();
+            string field_3 = input_3.text.ToString();
+            string field_4 = input_4.text.ToString();
+            string field_5 = input_5.text.ToString();
+            string field_6 = input_6.text.ToString();
+            string field_7 = input_7.text.ToString();
+            string field_8 = input_8.text.ToString();
+            string field_9 = input_9.text.ToString();
+            string password = field_1 +field_2+field_3+field_4+field_5+field_6+field_7+field_8+field_9;
             // The comparison is exact and case-sensitive, so the keypad labels and the hint
             // letters must be the same uppercase letters as this word.
-            if (both == "CORKSCREW")
+            if (password == "CORKSCREW")
             {
                 StartCoroutine(ActivationRoutines());
             }

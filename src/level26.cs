@@ -263,18 +263,18 @@ public class level26 : MonoBehaviour
         }
         else
         {
-            string a = input_1.text.ToString();
-            string b = input_2.text.ToString();
-            string t = input_3.text.ToString();
-            string x = input_4.text.ToString();
-            string y = input_5.text.ToString();
-            string ad = input_6.text.ToString();
+            string field_1 = input_1.text.ToString();
+            string field_2 = input_2.text.ToString();
+            string field_3 = input_3.text.ToString();
+            string field_4 = input_4.text.ToString();
+            string field_5 = input_5.text.ToString();
+            string field_6 = input_6.text.ToString();
 
 
-            string as_value = a+b+t+x+y+ad;
+            string password = field_1+field_2+field_3+field_4+field_5+field_6;
             // The six letters are compared case-sensitively in field order. The letters in
             // AddHintTextInputField spell the same word and must stay in step with it.
-            if (as_value.Equals("INSULT"))
+            if (password.Equals("INSULT"))
             {
                 // after few seconds then change The scene
                 StartCoroutine(ActivationRoutines());

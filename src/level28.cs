@@ -215,18 +215,18 @@ public class level28 : MonoBehaviour
         }
         else
         {
-            string a, b, t, x, y, ad;
-            a = input_1.text.ToString();
-            b = input_2.text.ToString();
-            t = input_3.text.ToString();
-            x = input_4.text.ToString();
-            y = input_5.text.ToString();
-            ad = input_6.text.ToString();
-            string as_ = a + b + t + x + y + ad;
+            string field_1, field_2, field_3, field_4, field_5, field_6;
+            field_1 = input_1.text.ToString();
+            field_2 = input_2.text.ToString();
+            field_3 = input_3.text.ToString();
+            field_4 = input_4.text.ToString();
+            field_5 = input_5.text.ToString();
+            field_6 = input_6.text.ToString();
+            string password = field_1 + field_2 + field_3 + field_4 + field_5 + field_6;
 
             // The six boxes are joined in order and compared exactly, including case. "parent"
             // counts as wrong.
-            if (as_ == "PARENT")
+            if (password == "PARENT")
             {
                 StartCoroutine(ActivationRoutines());
             }

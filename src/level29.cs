@@ -318,16 +318,16 @@ public class level29 : MonoBehaviour
         else
         {
 
-            string hint1 = input_1.text.ToString();
-            string hint2 = input_2.text.ToString();
-            string hint3 = input_3.text.ToString();
-            string hint4 = input_4.text.ToString();
-            string hint5 = input_5.text.ToString();
-            string hint6 = input_6.text.ToString();
+            string field_1 = input_1.text.ToString();
+            string field_2 = input_2.text.ToString();
+            string field_3 = input_3.text.ToString();
+            string field_4 = input_4.text.ToString();
+            string field_5 = input_5.text.ToString();
+            string field_6 = input_6.text.ToString();
 
             // Example: fields O, F, F, I, C, E join to "OFFICE". The comparison is an exact,
             // case-sensitive string match, so "office" does not open the door.
-            string Passcode_value = hint1+hint2+hint3+hint4+hint5+hint6;
+            string Passcode_value = field_1+field_2+field_3+field_4+field_5+field_6;
             if (Passcode_value == "OFFICE")
             {
 

@@ -296,11 +296,11 @@ public class level3 : MonoBehaviour
         else
         {
 
-            string hint1 = input_1.text.ToString();
-            string hint2 = input_2.text.ToString();
-            string hint3 = input_3.text.ToString();
-            string hint4 = input_4.text.ToString();
-            string Passcode_value = hint1+hint2+hint3+hint4;
+            string field_1 = input_1.text.ToString();
+            string field_2 = input_2.text.ToString();
+            string field_3 = input_3.text.ToString();
+            string field_4 = input_4.text.ToString();
+            string Passcode_value = field_1+field_2+field_3+field_4;
             // int.Parse requires the four fields to hold only digits and throws otherwise. Leading
             // zeros drop: "0213" becomes 213, while "2143" becomes 2143, the only accepted value.
             if (int.Parse(Passcode_value) == 2143)

@@ -306,7 +306,7 @@ public class level31 : MonoBehaviour
         else { 
       
             //"PAYROLL"
-            string feild1 = input_1.text.ToString();
+            string field1 = input_1.text.ToString();
             string field2 = input_2.text.ToString();
             string field3 = input_3.text.ToString();
             string field4 = input_4.text.ToString();
@@ -315,7 +315,7 @@ public class level31 : MonoBehaviour
             string field7 = input_7.text.ToString();
 
 
-            string compare_value = feild1 + field2 + field3 + field4 + field5 + field6 + field7;
+            string compare_value = field1 + field2 + field3 + field4 + field5 + field6 + field7;
 
             // The seven field texts are joined in order and compared case-sensitively.
             if (compare_value == "PAYROLL")

@@ -226,11 +226,11 @@ public class level32 : MonoBehaviour
             var letter6 = input_6.text.ToString();
             var letter7 = input_7.text.ToString();
 
-            var username = letter1 + letter2 + letter3 + letter4 + letter5 + letter6 + letter7;
+            var password = letter1 + letter2 + letter3 + letter4 + letter5 + letter6 + letter7;
 
             // The comparison is exact and case-sensitive against the seven letters joined
             // together. An empty earlier slot just makes the joined string shorter, so it fails.
-            if (username == ("ICEBERG"))
+            if (password == ("ICEBERG"))
             {
                 StartCoroutine(ActivationRoutines());
             }

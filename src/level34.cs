@@ -187,11 +187,11 @@ public class level34 : MonoBehaviour
             string text3 = input_3.text.ToString();
             string text4 = input_4.text.ToString();
             string text5 = input_5.text.ToString();
-            string Final = text1 + text2 + text3 + text4 + text5;
+            string password = text1 + text2 + text3 + text4 + text5;
             
             // The code is the five field texts joined in order and compared case-sensitively. The
             // letters that AddHintTextInputField reveals spell the same string.
-            if(Final == "START")
+            if(password == "START")
             {
                 StartCoroutine(ActivationRoutines());
             }

@@ -252,16 +252,16 @@ public class level39: MonoBehaviour
         }
         else
         {
-            string a = input_1.text.ToString();
-            string b = input_2.text.ToString();
-            string c = input_3.text.ToString();
-            string x = input_4.text.ToString();
-            string y = input_5.text.ToString();
-            string z = input_6.text.ToString();
+            string field_1 = input_1.text.ToString();
+            string field_2 = input_2.text.ToString();
+            string field_3 = input_3.text.ToString();
+            string field_4 = input_4.text.ToString();
+            string field_5 = input_5.text.ToString();
+            string field_6 = input_6.text.ToString();
             // Example: S, E, A, S, O, N joins to "SEASON". The comparison is exact and
             // case-sensitive.
-            string d = a + b + c + x + y + z;
-            if (d == "SEASON")
+            string password = field_1 + field_2 + field_3 + field_4 + field_5 + field_6;
+            if (password == "SEASON")
             {
                 StartCoroutine(ActivationRoutines());
             }

@@ -232,14 +232,14 @@ public class level4: MonoBehaviour
         }
         else
         {
-            string a = input_1.text.ToString();
-            string b = input_2.text.ToString();
-            string c = input_3.text.ToString();
-            string x = input_4.text.ToString();
+            string field_1 = input_1.text.ToString();
+            string field_2 = input_2.text.ToString();
+            string field_3 = input_3.text.ToString();
+            string field_4 = input_4.text.ToString();
             // Example: 3, 9, 7, 6 joins to "3976" and parses to 3976. The answer is compared as a
             // number, not as text.
-            string d = a + b + c + x ;
-            if (int.Parse(d) == 3976)
+            string password = field_1 + field_2 + field_3 + field_4 ;
+            if (int.Parse(password) == 3976)
             {
                 StartCoroutine(ActivationRoutines());
             }

@@ -279,20 +279,20 @@ public class level43 : MonoBehaviour
         }
         else
         {
-            var a = input_1.text.ToString();
-            var b = input_2.text.ToString();
-            var t = input_3.text.ToString();
-            var x = input_4.text.ToString();
-            var y = input_5.text.ToString();
-            var ad = input_6.text.ToString();
-            var _as = input_7.text.ToString();
-            var by = input_8.text.ToString();
+            var field_1 = input_1.text.ToString();
+            var field_2 = input_2.text.ToString();
+            var field_3 = input_3.text.ToString();
+            var field_4 = input_4.text.ToString();
+            var field_5 = input_5.text.ToString();
+            var field_6 = input_6.text.ToString();
+            var field_7 = input_7.text.ToString();
+            var field_8 = input_8.text.ToString();
 
-            var sn = a + b + t + x + y + ad + _as + by;
+            var password = field_1 + field_2 + field_3 + field_4 + field_5 + field_6 + field_7 + field_8;
 
             // Ordinal, case-sensitive comparison of all eight fields joined. The letters given by
             // AddHintTextInputField must stay in step with this string.
-            if( ( "PENDRIVE" ).Equals(sn))
+            if ("PENDRIVE".Equals(password))
             {
                 StartCoroutine(this.ActivationRoutines());
 

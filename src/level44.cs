@@ -280,9 +280,9 @@ public class level44: MonoBehaviour
 
             // The eight boxes are joined in order and compared exactly, case included, with the
             // answer.
-            string inputField = (field_1 + field_2 + field_3 + field_4 + field_5 + field_6 + field_7 + field_8);
+            string password = (field_1 + field_2 + field_3 + field_4 + field_5 + field_6 + field_7 + field_8);
 
-            if (inputField == "FOREHEAD")
+            if (password == "FOREHEAD")
             {
                 StartCoroutine(ActivationRoutines());
             }

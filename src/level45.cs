@@ -218,20 +218,19 @@ public class level45 : MonoBehaviour
         }
         else
         {
-            string a = input_1.text.ToString();
-            string b = input_2.text.ToString();
-            string t = input_3.text.ToString();
-            string x = input_4.text.ToString();
-            string y = input_5.text.ToString();
-            string ad = input_6.text.ToString();
-            string As = input_7.text.ToString();
+            string field_1 = input_1.text.ToString();
+            string field_2 = input_2.text.ToString();
+            string field_3 = input_3.text.ToString();
+            string field_4 = input_4.text.ToString();
+            string field_5 = input_5.text.ToString();
+            string field_6 = input_6.text.ToString();
+            string field_7 = input_7.text.ToString();
             // Each slot holds one key's label, so a full entry is seven labels joined in slot
             // order.
-            string by = a + b + t + x + y + ad + As;
-            string s123 = "DOLPHIN";
+            string password = field_1 + field_2 + field_3 + field_4 + field_5 + field_6 + field_7;
             // Plain string equality is case-sensitive and ordinal, so keys must be labelled in the
             // same case as the answer.
-            if (by == s123)
+            if (password == "DOLPHIN")
             {
                 StartCoroutine(ActivationRoutines());
             }

@@ -208,10 +208,10 @@ public class level46 : MonoBehaviour
             string input_six = input_6.text.ToString();
             string input_seven = input_7.text.ToString();
             string input_eight = input_8.text.ToString();
-            string val = input_one + input_two + input_three + input_four + input_five + input_six + input_seven + input_eight;
+            string password = input_one + input_two + input_three + input_four + input_five + input_six + input_seven + input_eight;
             // This is an ordinal, case-sensitive comparison. The keypad labels and the hint
             // letters must match this string's case exactly.
-            if (val == "SNOWBIRD")
+            if (password == "SNOWBIRD")
             {
                 StartCoroutine(ActivationRoutines());
             }

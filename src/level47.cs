@@ -221,11 +221,11 @@ public class level47 : MonoBehaviour
             string field_7 = input_7.text.ToString();
             string field_8 = input_8.text.ToString();
             string field_9 = input_9.text.ToString();
-            string str = field_1 + field_2 + field_3 + field_4 + field_5 + field_6 + field_7 + field_8 + field_9;
+            string password = field_1 + field_2 + field_3 + field_4 + field_5 + field_6 + field_7 + field_8 + field_9;
 
             // The comparison is exact and case-sensitive. Keypad captions and hint letters must be
             // uppercase to ever match.
-            if (str == "SWORDFISH")
+            if (password == "SWORDFISH")
             {
                 StartCoroutine(ActivationRoutines());
             }

@@ -209,15 +209,15 @@ public class level48 : MonoBehaviour
         else
         {
             string first_i1_value = input_1.text.ToString();
-            string secnd_i2_value = input_2.text.ToString();
+            string second_i2_value = input_2.text.ToString();
             string third_i3_value = input_3.text.ToString();
             string fourth_i4_value = input_4.text.ToString();
             string fifth_i5_value = input_5.text.ToString();
-            string fifth_i6_value = input_6.text.ToString();
-            string f = first_i1_value + secnd_i2_value + third_i3_value + fourth_i4_value + fifth_i5_value + fifth_i6_value;
+            string sixth_i6_value = input_6.text.ToString();
+            string password = first_i1_value + second_i2_value + third_i3_value + fourth_i4_value + fifth_i5_value + sixth_i6_value;
             // Exact, case-sensitive match, so the keypad labels and hint letters must produce
             // these capital letters.
-            if(f== "ESCAPE")
+            if(password== "ESCAPE")
             {
             // The plural routine is the success path; the singular one handles a wrong answer.
             StartCoroutine(ActivationRoutines());

@@ -274,11 +274,11 @@ public class level49 : MonoBehaviour
             string seven = input_7.text.ToString();
             
             //get combine passwrd
-            string jj = one + two + three + four + five + six + seven;
+            string password = one + two + three + four + five + six + seven;
 
             // The answer must match the hint letters in AddHintTextInputField slot by slot. Change
             // both together.
-            if (jj == "EXPLAIN")
+            if (password == "EXPLAIN")
             {
                 // ActivationRoutines runs on a correct answer and ActivationRoutine on a wrong
                 // one. The names differ by one letter.

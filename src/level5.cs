@@ -284,9 +284,9 @@ public class level5 : MonoBehaviour
             string value3 = input_3.text.ToString();
             string value4 = input_4.text.ToString();
 
-            string temp = value1 + value2 + value3 + value4;
+            string password = value1 + value2 + value3 + value4;
 
-            int lvlPassValue = int.Parse(temp);
+            int lvlPassValue = int.Parse(password);
 
             if (lvlPassValue == 8724)
             {

@@ -294,12 +294,12 @@ public class level50 : MonoBehaviour
             string value5 = input_5.text.ToString();
             string value6 = input_6.text.ToString();
 
-            string temp = value1 + value2 + value3 + value4 + value5 + value6;
+            string password = value1 + value2 + value3 + value4 + value5 + value6;
 
             // Exact, case-sensitive string match: the keys supply their label text, so the six
             // slots must join letter for letter, e.g. T, U, R, I, N, G give "TURING". No number
             // parsing happens here, unlike the numeric level.
-            if (temp == "TURING")
+            if (password == "TURING")
             {
                 StartCoroutine(ActivationRoutines());
                
