@@ -457,7 +457,7 @@ public class level22 : MonoBehaviour
                 passwordPad_animator.SetTrigger("close_popup");
             }catch(System.Exception e)
             {
-                 string ex = e.Message.ToString();
+                 string error_msg = e.Message.ToString();
                     
                 
             }
@@ -471,7 +471,7 @@ public class level22 : MonoBehaviour
                 pausePad_animator.SetTrigger("close_pause");
             }catch(System.Exception e)
             {
-                 string ex = e.Message.ToString();
+                 string error_msg = e.Message.ToString();
                     
                 
             }

@@ -387,9 +387,9 @@ public class level24 : MonoBehaviour
         {
             passwordPad_animator.SetTrigger("close_popup");
         }
-            catch(System.Exception emg)
+            catch(System.Exception e)
         {
-            emg.Message.ToString();
+            e.Message.ToString();
         }
     }
 
@@ -399,9 +399,9 @@ public class level24 : MonoBehaviour
         {
             pausePad_animator.SetTrigger("close_pause");
         }
-        catch (System.Exception emg)
+        catch (System.Exception e)
         {
-            emg.Message.ToString();
+            e.Message.ToString();
         }
     }
 

@@ -340,7 +340,7 @@ public class level27 : MonoBehaviour
         }
         catch (Exception e)
         {
-           String d = e.Message.ToString();
+           String error_msg = e.Message.ToString();
         }
     }
 
@@ -349,7 +349,7 @@ public class level27 : MonoBehaviour
         try{
         pausePad_animator.SetTrigger("close_pause");
         }catch (Exception e){
-           String d = e.Message.ToString();
+           String error_msg = e.Message.ToString();
         }
     }
 

@@ -355,9 +355,9 @@ public class level42 : MonoBehaviour
         {
             passwordPad_animator.SetTrigger("close_popup");
         }
-        catch (Exception e1)
+        catch (Exception e)
         {
-            string b3 = e1.Message.ToString();
+            string error_msg = e.Message.ToString();
         }
     }
     public void PausePopUpAnimation_close()
@@ -366,9 +366,9 @@ public class level42 : MonoBehaviour
         {
             pausePad_animator.SetTrigger("close_pause");
         }
-        catch (Exception e1)
+        catch (Exception e)
         {
-            string b3 = e1.Message.ToString();
+            string error_msg = e.Message.ToString();
         }
     }
     /// <summary>

@@ -418,7 +418,7 @@ public class level49 : MonoBehaviour
         }
         catch (System.Exception ex)
         {
-            string performanceLog = ex.Message.ToString();
+            string error_msg = ex.Message.ToString();
         }
     }
 
@@ -430,7 +430,7 @@ public class level49 : MonoBehaviour
         }
         catch (System.Exception ex)
         {
-            string performanceLog = ex.Message.ToString();
+            string error_msg = ex.Message.ToString();
         }
     }
 

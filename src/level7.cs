@@ -309,16 +309,16 @@ public class level7 : MonoBehaviour
     public void PasswordPopUpAnimation_close(){
         try{
             passwordPad_animator.SetTrigger("close_popup");
-        }catch(Exception io1){
-            io1.Message.ToString();
+        }catch(Exception e){
+            e.Message.ToString();
         }             
     }
 
     public void PausePopUpAnimation_close(){
         try{
             pausePad_animator.SetTrigger("close_pause");
-        }catch(Exception io2){
-            io2.Message.ToString();
+        }catch(Exception e){
+            e.Message.ToString();
         }
     }
     
