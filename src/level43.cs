@@ -600,7 +600,7 @@ public class level43 : MonoBehaviour
                 hintSlide.gameObject.SetActive(true);
                 DataManger.SaveCoins(DataManger.GetCoins() - 40);
                 coin_text.text = DataManger.GetCoins().ToString();
-                DataManger.saveFourtythreeLevelHint1State(0x1);
+                DataManger.saveFourtythreeLevelHint1State(1);
 
             }
             else
@@ -633,7 +633,7 @@ public class level43 : MonoBehaviour
             slidehint2_animator.SetTrigger("openSlide");
             DataManger.SaveCoins(DataManger.GetCoins() - 60);
             coin_text.text = DataManger.GetCoins().ToString();
-            DataManger.saveFourtythreeLevelHint2State(0x1);
+            DataManger.saveFourtythreeLevelHint2State(1);
             hint2_btn.gameObject.SetActive(false);
 
 

@@ -697,7 +697,7 @@ public class level44: MonoBehaviour
         active_play_panel.SetActive(true);
         // Stores 45 as the current level, which unlocks the next level whether or not this one was
         // cleared before.
-        DataManger.SaveCurrentLevel((45));
+        DataManger.SaveCurrentLevel(45);
 
         // The 5-coin reward is paid only while the clear flag is unset. The flag is saved after
         // this check, so replays pay nothing.

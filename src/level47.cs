@@ -62,13 +62,13 @@ public class level47 : MonoBehaviour
         if (btn6.IsActive() == true && DataManger.GetCoins() >= 40)
         {
             btn6.gameObject.SetActive(false);
-            DataManger.SaveCoins((DataManger.GetCoins()) - 40);
+            DataManger.SaveCoins(DataManger.GetCoins() - 40);
             coin_text.text = (DataManger.GetCoins()).ToString();
         }
         else if (btn9.IsActive() == true && DataManger.GetCoins() >= 40)
         {
             btn9.gameObject.SetActive(false);
-            DataManger.SaveCoins((DataManger.GetCoins()) - 40);
+            DataManger.SaveCoins(DataManger.GetCoins() - 40);
             coin_text.text = (DataManger.GetCoins()).ToString();
             // bomb_deactivate is only shown after the second key is removed.
             bomb_deactivate.SetActive(true);
@@ -420,7 +420,7 @@ public class level47 : MonoBehaviour
         else if (DataManger.GetCoins() >= 40)
         {
             hintSlide.gameObject.SetActive(true);
-            DataManger.SaveCoins((DataManger.GetCoins()) - 40);
+            DataManger.SaveCoins(DataManger.GetCoins() - 40);
             coin_text.text = (DataManger.GetCoins()).ToString();
 
             DataManger.saveFourtysevenLevelHint1State(1);
@@ -445,7 +445,7 @@ public class level47 : MonoBehaviour
         else if (DataManger.GetCoins() >= 60)
         {
             slidehint2_animator.SetTrigger("openSlide");
-            DataManger.SaveCoins((DataManger.GetCoins()) - 60);
+            DataManger.SaveCoins(DataManger.GetCoins() - 60);
             coin_text.text = (DataManger.GetCoins()).ToString();
             DataManger.saveFourtysevenLevelHint2State(1);
             hint2_btn.gameObject.SetActive(false);
@@ -468,49 +468,49 @@ public class level47 : MonoBehaviour
                 // Each field's hint letter is the answer letter for that position. If the answer
                 // string changes, these nine letters must change with it.
                 input_1.text = "S";
-                DataManger.SaveCoins((DataManger.GetCoins()) - 40);
+                DataManger.SaveCoins(DataManger.GetCoins() - 40);
                 coin_text.text = (DataManger.GetCoins()).ToString();
             }
             else if (input_2.text.ToString().Equals(string.Empty))
             {
                 input_2.text = "W";
-                DataManger.SaveCoins((DataManger.GetCoins()) - 40);
+                DataManger.SaveCoins(DataManger.GetCoins() - 40);
                 coin_text.text = (DataManger.GetCoins()).ToString();
             }
             else if (input_3.text.ToString().Equals(string.Empty))
             {
                 input_3.text = "O";
-                DataManger.SaveCoins((DataManger.GetCoins()) - 40);
+                DataManger.SaveCoins(DataManger.GetCoins() - 40);
                 coin_text.text = (DataManger.GetCoins()).ToString();
             }
             else if (input_4.text.ToString().Equals(string.Empty))
             {
                 input_4.text = "R";
-                DataManger.SaveCoins((DataManger.GetCoins()) - 40);
+                DataManger.SaveCoins(DataManger.GetCoins() - 40);
                 coin_text.text = (DataManger.GetCoins()).ToString();
             }
             else if (input_5.text.ToString().Equals(string.Empty))
             {
                 input_5.text = "D";
-                DataManger.SaveCoins((DataManger.GetCoins()) - 40);
+                DataManger.SaveCoins(DataManger.GetCoins() - 40);
                 coin_text.text = (DataManger.GetCoins()).ToString();
             }
             else if (input_6.text.ToString().Equals(string.Empty))
             {
                 input_6.text = "F";
-                DataManger.SaveCoins((DataManger.GetCoins()) - 40);
+                DataManger.SaveCoins(DataManger.GetCoins() - 40);
                 coin_text.text = (DataManger.GetCoins()).ToString();
             }
             else if (input_7.text.ToString().Equals(string.Empty))
             {
                 input_7.text = "I";
-                DataManger.SaveCoins((DataManger.GetCoins()) - 40);
+                DataManger.SaveCoins(DataManger.GetCoins() - 40);
                 coin_text.text = (DataManger.GetCoins()).ToString();
             }
             else if (input_8.text.ToString().Equals(string.Empty))
             {
                 input_8.text = "S";
-                DataManger.SaveCoins((DataManger.GetCoins()) - 40);
+                DataManger.SaveCoins(DataManger.GetCoins() - 40);
                 coin_text.text = (DataManger.GetCoins()).ToString();
             }
             else if (input_9.text.ToString().Equals(string.Empty))
@@ -518,7 +518,7 @@ public class level47 : MonoBehaviour
                 // Filling the last field here starts the answer check through the ninth field's
                 // listener, the same as a key press.
                 input_9.text = "H";
-                DataManger.SaveCoins((DataManger.GetCoins()) - 40);
+                DataManger.SaveCoins(DataManger.GetCoins() - 40);
                 coin_text.text = (DataManger.GetCoins()).ToString();
             }
         }
@@ -575,7 +575,7 @@ public class level47 : MonoBehaviour
         // the reward.
         if (DataManger.isFourtysevenLevelClear() == false)
         {
-            DataManger.SaveCoins((DataManger.GetCoins()) + 5);
+            DataManger.SaveCoins(DataManger.GetCoins() + 5);
             coin_text.text = (DataManger.GetCoins()).ToString();
         }
         else { }
