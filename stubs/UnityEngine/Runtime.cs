@@ -1,6 +1,7 @@
 // A stand-in for the Unity engine: time, input, logging, the device and media components.
 // Sounds, triggers, vibrations and quitting are recorded through Host.Record.
 using System;
+using System.Collections.Generic;
 
 namespace UnityEngine
 {
@@ -63,7 +64,7 @@ namespace UnityEngine
 
     public class Animator : Behaviour
     {
-        public readonly System.Collections.Generic.List<string> triggers = new System.Collections.Generic.List<string>();
+        public readonly List<string> triggers = new List<string>();
 
         public void SetTrigger(string name)
         {
